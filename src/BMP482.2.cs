@@ -8,15 +8,14 @@ using System.Linq;
 using System.Windows.Forms;
 using Syncfusion.Windows.Forms.Tools;
 using System.Threading;
-using BRIVONORSensors;
+using BSTSensors;
 using System.Reflection;
 using System.Resources;
-using BRIVONORBoard;
-using BRIVONORAsics;
-using BRIVONORUserControlLib;
+using BSTBoard;
+using BSTAsics;
+using BSTUserControlLib;
 using Syncfusion.Windows.Forms;
 
-using BSTSENSORS;
 namespace BMP482
 {
     public partial class BMP482 : BaseMasterView.BaseSensorView , BSTMVDLLInterface.IMVDLLPlugin
@@ -226,8 +225,8 @@ namespace BMP482
                 _objRegisterAccess = new RegisterAccessForm();
                 _objRegisterAccess.Show();
                 SetMinMaxRegisterAccess();
-                _objRegisterAccess.ReadButtonEvent += new BRIVONORUserControlLib.RegisterAccessForm.RegisterAccessRead(ObjRegisterAccess_ReadButtonEvent);
-                _objRegisterAccess.WriteButtonEvent += new BRIVONORUserControlLib.RegisterAccessForm.RegisterAccessWrite(ObjRegisterAccess_WriteButtonEvent);
+                _objRegisterAccess.ReadButtonEvent += new BSTUserControlLib.RegisterAccessForm.RegisterAccessRead(ObjRegisterAccess_ReadButtonEvent);
+                _objRegisterAccess.WriteButtonEvent += new BSTUserControlLib.RegisterAccessForm.RegisterAccessWrite(ObjRegisterAccess_WriteButtonEvent);
                 _objRegisterAccess.FormClosing += new FormClosingEventHandler(ObjRegisterAccess_FormClosing);
 
             }
@@ -235,8 +234,8 @@ namespace BMP482
             {
                 // Handlers are removed before Dispose so a disposed form no longer calls back into
                 // this view.
-                _objRegisterAccess.ReadButtonEvent -= new BRIVONORUserControlLib.RegisterAccessForm.RegisterAccessRead(ObjRegisterAccess_ReadButtonEvent);
-                _objRegisterAccess.WriteButtonEvent -= new BRIVONORUserControlLib.RegisterAccessForm.RegisterAccessWrite(ObjRegisterAccess_WriteButtonEvent);
+                _objRegisterAccess.ReadButtonEvent -= new BSTUserControlLib.RegisterAccessForm.RegisterAccessRead(ObjRegisterAccess_ReadButtonEvent);
+                _objRegisterAccess.WriteButtonEvent -= new BSTUserControlLib.RegisterAccessForm.RegisterAccessWrite(ObjRegisterAccess_WriteButtonEvent);
                 _objRegisterAccess.Dispose();
                 this._objRegisterAccess = null;
             }
@@ -293,8 +292,8 @@ namespace BMP482
             {
                 this._objBinaryView = new Binary_view();
                 this._objBinaryView.Text = "Binary View";
-                _objBinaryView.ReadButtonEvent += new BRIVONORUserControlLib.Binary_view.RegisterAccessRead(BinaryView_ReadButtonEvent);
-                _objBinaryView.WriteButtonEvent += new BRIVONORUserControlLib.Binary_view.RegisterAccessWrite(BinaryView_WriteButtonEvent);
+                _objBinaryView.ReadButtonEvent += new BSTUserControlLib.Binary_view.RegisterAccessRead(BinaryView_ReadButtonEvent);
+                _objBinaryView.WriteButtonEvent += new BSTUserControlLib.Binary_view.RegisterAccessWrite(BinaryView_WriteButtonEvent);
                 _objBinaryView.FormClosing += new FormClosingEventHandler(ObjBinaryviewAccess_FormClosing);
                 _objBinaryView.AddressData += new Binary_view.RegisterData(BinaryView_AddressData);
                 _objBinaryView.EventGetoldData += new Binary_view.GetOldData(_objBinaryView_EventGetoldData);

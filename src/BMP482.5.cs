@@ -8,13 +8,9 @@ using BSTBoard;
 using BSTMVDLLInterface;
 using BSTProtocol;
 using BSTSensors;
-using BSTSensors.PressureDomain;
-using BSTSENSORS.METADATA.BMP482;
 using BSTUserControlLib;
-using ConfigurationFactory;
 using Syncfusion.Windows.Forms.Tools;
 using Syncfusion.Windows.Forms.Tools.XPMenus;
-using XMLConfigLib.SensorModules;
 
 namespace BMP482
 {

@@ -7,7 +7,6 @@ using System.Drawing;
 using BSTSensors;
 using BSTBoard;
 using BSTAsics;
-using XMLConfigData;
 using BaseMasterView;
 using BSTProtocol;
 using BSTUserControlLib;

@@ -1,12 +1,9 @@
 #region Organised using directives
-using BSTControls;
 using BSTMVDLLInterface;
 using BSTProtocol;
 using BSTSensors;
 using BSTUserControlLib;
 using BSTUtil;
-using BSTUtility;
-using Microsoft.VisualBasic.PowerPacks.Printing.Compatibility.VB6;
 using Syncfusion.Windows.Forms;
 using Syncfusion.Windows.Forms.Tools;
 using Syncfusion.Windows.Forms.Tools.XPMenus;
@@ -18,10 +15,7 @@ using System.IO.Ports;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
-using BSTConfigurationTool;
 using XMLConfigLib;
-using XMLConfigData;
-using ConfigurationFactory;
 using System.Runtime.Remoting.Metadata.W3cXsd2001;
 using BaseMasterView;
 using BMP380;

@@ -1,0 +1,103 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using BSTBoard;
+
+namespace BMP482.Tests
+{
+    /// <summary>
+    /// Starts the host stand-in on its own UI thread with a simulated chip, opens the real plug-in through ShowUI and
+    /// waits until it has loaded. Message boxes are dismissed and their texts recorded in Messages.
+    /// </summary>
+    public sealed class Session : IDisposable
+    {
+        public Host.HostForm Host { get; private set; }
+        public BMP482 Plugin => Host.Plugin;
+        public List<string> Messages { get; } = new List<string>();
+        private readonly Thread _ui;
+
+        public Session(string chip = "BMP482", double pressurePa = 101325, double temperatureC = 25, Action prepare = null)
+        {
+            CBoard.Connect(chip, pressurePa, temperatureC);
+            prepare?.Invoke();
+            var opened = new ManualResetEvent(false);
+            _ui = new Thread(() =>
+            {
+                Host = new Host.HostForm();
+                var timer = new System.Windows.Forms.Timer { Interval = 50 };
+                timer.Tick += (s, e) => DismissMessageBoxes();
+                timer.Start();
+                Host.Shown += (s, e) =>
+                {
+                    Host.Open(Path.Combine(Path.GetDirectoryName(new Uri(typeof(BMP482).Assembly.CodeBase).LocalPath), "BMP482.xml"));
+                    opened.Set();
+                };
+                Application.Run(Host);
+            });
+            _ui.SetApartmentState(ApartmentState.STA);
+            _ui.IsBackground = true;
+            _ui.Start();
+            Assert(opened.WaitOne(60000), "the host did not open the plug-in");
+            Until(() => Plugin.UILoad, 60000);
+        }
+
+        /// <summary>Runs an action on the UI thread.</summary>
+        public void Ui(Action action) => Host.Invoke(action);
+
+        public T Ui<T>(Func<T> func) => (T)Host.Invoke(func);
+
+        /// <summary>A private field of the plug-in, e.g. a control the designer made.</summary>
+        public T Field<T>(string name) => (T)typeof(BMP482).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(Plugin);
+
+        /// <summary>Calls a private method of the plug-in on the UI thread, as its own event wiring would.</summary>
+        public object Call(string name, params object[] args) =>
+            Ui(() => typeof(BMP482).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(Plugin, args));
+
+        public static void Until(Func<bool> condition, int timeoutMs = 20000)
+        {
+            var end = DateTime.Now.AddMilliseconds(timeoutMs);
+            while (!condition())
+            {
+                Assert(DateTime.Now < end, "condition not met in time");
+                Thread.Sleep(50);
+            }
+        }
+
+        private static void Assert(bool ok, string message)
+        {
+            if (!ok)
+            {
+                throw new TimeoutException(message);
+            }
+        }
+
+        private void DismissMessageBoxes()
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+            {
+                var text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(form) as string;
+                lock (Messages)
+                {
+                    Messages.Add(text ?? form.Text);
+                }
+                form.Close();
+            }
+        }
+
+        public void Dispose()
+        {
+            try
+            {
+                Ui(() => Host.Close());
+            }
+            catch (ObjectDisposedException)
+            {
+            }
+            _ui.Join(30000);
+        }
+    }
+}
