@@ -584,12 +584,12 @@ namespace BMP482
         {
             string strHexFormatOneDigit = "{0,2:X2}";
             List<string> exportData = new List<string>();
-            exportData.Add("0x" + ((string.Format(strHexFormatOneDigit, objPressureTempData.TempMSB.ToString("X")))));
-            exportData.Add("0x" + ((string.Format(strHexFormatOneDigit, objPressureTempData.TempLSB.ToString("X")))));
-            exportData.Add("0x" + ((string.Format(strHexFormatOneDigit, objPressureTempData.TempXLSB.ToString("X")))));
-            exportData.Add("0x" + ((string.Format(strHexFormatOneDigit, objPressureTempData.PressureMSB.ToString("X")))));
-            exportData.Add("0x" + ((string.Format(strHexFormatOneDigit, objPressureTempData.PressureLSB.ToString("X")))));
-            exportData.Add("0x" + ((string.Format(strHexFormatOneDigit, objPressureTempData.PressureXLSB.ToString("X")))));
+            exportData.Add("0x" + ((string.Format(strHexFormatOneDigit, objPressureTempData.TempMSB))));
+            exportData.Add("0x" + ((string.Format(strHexFormatOneDigit, objPressureTempData.TempLSB))));
+            exportData.Add("0x" + ((string.Format(strHexFormatOneDigit, objPressureTempData.TempXLSB))));
+            exportData.Add("0x" + ((string.Format(strHexFormatOneDigit, objPressureTempData.PressureMSB))));
+            exportData.Add("0x" + ((string.Format(strHexFormatOneDigit, objPressureTempData.PressureLSB))));
+            exportData.Add("0x" + ((string.Format(strHexFormatOneDigit, objPressureTempData.PressureXLSB))));
             if (!_bmp580Enabled)
             {
                 exportData.Add((objPressureTempData.UnCompensatedPressure).ToString());
