@@ -385,6 +385,8 @@ namespace BMP482
             this.tlbSensorSettings.Controls.Add(this.chkTemperatureEnable, 1, 5);
             this.tlbSensorSettings.Controls.Add(this.lblModeSwitching, 0, 6);
             this.tlbSensorSettings.Controls.Add(this.cmbPressureRange, 1, 6);
+            this.tlbSensorSettings.Controls.Add(this.lblConfigurationError, 0, 7);
+            this.tlbSensorSettings.Controls.Add(this.ledConfigErrorStatus, 1, 7);
             this.tlbSensorSettings.Location = new System.Drawing.Point(2, 2);
             this.tlbSensorSettings.Name = "tlbSensorSettings";
             this.tlbSensorSettings.RowCount = 7;

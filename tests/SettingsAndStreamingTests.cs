@@ -29,10 +29,15 @@ namespace BMP482.Tests
                 Assert.Equal(12 << 2 | 1, CBoard.ReadRegister(0x37));
                 Assert.Equal("240", s.Ui(() => s.Field<NumericTextBox>("txtDefaultSamplingRate").Text));
                 Assert.True(LedIsOrange(s));
+                Assert.Same(s.Plugin, s.Ui(() => s.Field<PictureBox>("ledConfigErrorStatus").FindForm()));
                 Select(s, "cmbODR", 7);
                 Assert.False(LedIsOrange(s));
                 s.Ui(() => s.Field<RadioButton>("rdbtnCustomSamplingRate").Checked = true);
                 Assert.True(s.Ui(() => s.Field<NumericTextBox>("txtDefaultSamplingRate").Enabled));
+                s.Ui(() => s.Field<NumericTextBox>("txtDefaultSamplingRate").Text = "10");
+                s.Ui(() => s.Host.StartButton.PerformClick());
+                s.Ui(() => s.Host.StopButton.PerformClick());
+                Assert.Equal(100, s.Field<BaseMasterView.CInterfaceSelection.SensorSamplingTime>("_samplingTime").SamplingTime);
                 Select(s, "cmbPowerMode", 1);
                 Assert.Equal(1, CBoard.ReadRegister(0x37));
                 Assert.False(s.Ui(() => s.Host.StartButton.Enabled));
@@ -67,6 +72,7 @@ namespace BMP482.Tests
                 s.Ui(() => s.Host.StartButton.PerformClick());
                 Session.Until(() => Plotted(s, "objPressurePlotter").Count > 2 && Plotted(s, "objTemperaturePlotter").Count > 2);
                 Assert.False(s.Ui(() => s.Field<ComboBox>("cmbPowerMode").Enabled));
+                Assert.Equal(33333, s.Field<BaseMasterView.CInterfaceSelection.SensorSamplingTime>("_samplingTime").SamplingTime);
                 Assert.Equal("950.00", Text(s, "txtAbsolutePressure"));
                 Assert.Equal("20.00", Text(s, "txtAbsoluteTemperature"));
                 Assert.Equal("1013.25", Text(s, "txtSeaLevelPressure"));
