@@ -402,7 +402,7 @@ namespace BMP482
                                 if (((int)((DictionaryEntry)cmbODR.Items[cmbODR.SelectedIndex]).Value) <= datarate)
                                 {
                                     SetUpdateErrorStatus = true;
-                                    if (powermode == 2)
+                                    if (powermode == 1)
                                     {
                                         Host.EnableStartStreamingButton(true);
                                     }
@@ -410,7 +410,7 @@ namespace BMP482
                                 else
                                 {
                                     SetUpdateErrorStatus = false;
-                                    if (powermode == 2)
+                                    if (powermode == 1)
                                     {
                                         Host.EnableStartStreamingButton(false);
                                     }

@@ -29,9 +29,11 @@ namespace BMP482.Tests
                 Assert.Equal(12 << 2 | 1, CBoard.ReadRegister(0x37));
                 Assert.Equal("240", s.Ui(() => s.Field<NumericTextBox>("txtDefaultSamplingRate").Text));
                 Assert.True(LedIsOrange(s));
+                Assert.False(s.Ui(() => s.Host.StartButton.Enabled));
                 Assert.Same(s.Plugin, s.Ui(() => s.Field<PictureBox>("ledConfigErrorStatus").FindForm()));
                 Select(s, "cmbODR", 7);
                 Assert.False(LedIsOrange(s));
+                Assert.True(s.Ui(() => s.Host.StartButton.Enabled));
                 s.Ui(() => s.Field<RadioButton>("rdbtnCustomSamplingRate").Checked = true);
                 Assert.True(s.Ui(() => s.Field<NumericTextBox>("txtDefaultSamplingRate").Enabled));
                 s.Ui(() => s.Field<NumericTextBox>("txtDefaultSamplingRate").Text = "10");
