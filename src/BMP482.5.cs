@@ -402,7 +402,7 @@ namespace BMP482
                                 if (((int)((DictionaryEntry)cmbODR.Items[cmbODR.SelectedIndex]).Value) <= datarate)
                                 {
                                     SetUpdateErrorStatus = true;
-                                    if (powermode == 2)
+                                    if (powermode == 1)
                                     {
                                         Host.EnableStartStreamingButton(true);
                                     }
@@ -410,7 +410,7 @@ namespace BMP482
                                 else
                                 {
                                     SetUpdateErrorStatus = false;
-                                    if (powermode == 2)
+                                    if (powermode == 1)
                                     {
                                         Host.EnableStartStreamingButton(false);
                                     }
@@ -584,12 +584,12 @@ namespace BMP482
         {
             string strHexFormatOneDigit = "{0,2:X2}";
             List<string> exportData = new List<string>();
-            exportData.Add("0x" + ((string.Format(strHexFormatOneDigit, objPressureTempData.TempMSB.ToString("X")))));
-            exportData.Add("0x" + ((string.Format(strHexFormatOneDigit, objPressureTempData.TempLSB.ToString("X")))));
-            exportData.Add("0x" + ((string.Format(strHexFormatOneDigit, objPressureTempData.TempXLSB.ToString("X")))));
-            exportData.Add("0x" + ((string.Format(strHexFormatOneDigit, objPressureTempData.PressureMSB.ToString("X")))));
-            exportData.Add("0x" + ((string.Format(strHexFormatOneDigit, objPressureTempData.PressureLSB.ToString("X")))));
-            exportData.Add("0x" + ((string.Format(strHexFormatOneDigit, objPressureTempData.PressureXLSB.ToString("X")))));
+            exportData.Add("0x" + ((string.Format(strHexFormatOneDigit, objPressureTempData.TempMSB))));
+            exportData.Add("0x" + ((string.Format(strHexFormatOneDigit, objPressureTempData.TempLSB))));
+            exportData.Add("0x" + ((string.Format(strHexFormatOneDigit, objPressureTempData.TempXLSB))));
+            exportData.Add("0x" + ((string.Format(strHexFormatOneDigit, objPressureTempData.PressureMSB))));
+            exportData.Add("0x" + ((string.Format(strHexFormatOneDigit, objPressureTempData.PressureLSB))));
+            exportData.Add("0x" + ((string.Format(strHexFormatOneDigit, objPressureTempData.PressureXLSB))));
             if (!_bmp580Enabled)
             {
                 exportData.Add((objPressureTempData.UnCompensatedPressure).ToString());
