@@ -89,12 +89,12 @@ namespace BMP482
                 // For the hPa index, multiplying by 100 here and by 0.01 below returns the input
                 // unchanged. This keeps every unit on the same Pa-then-hPa path.
                 case 0: inputRefPressure = 100 * inputRefPressure; break;
-                // Scales mmHg into Pa (1 mmHg is about 133.5 Pa) before the common multiply by
-                // 0.01 below. Example: 760 mmHg becomes 101,467.6 Pa, which is 1014.68 hPa.
-                case 1: inputRefPressure = 133.51f * inputRefPressure; break;
-                // Scales PSI into Pa at 6896.55 Pa per PSI. Example: 14.7 PSI becomes 101,379 Pa,
-                // which is 1013.79 hPa.
-                case 2: inputRefPressure = 6896.55f * inputRefPressure; break;
+                // Scales mmHg into Pa with the plug-in's ONETORR before the common multiply by
+                // 0.01 below. Example: 760 mmHg becomes 101,325.2 Pa, which is 1013.25 hPa.
+                case 1: inputRefPressure = inputRefPressure / ONETORR; break;
+                // Scales PSI into Pa with ONEPSI. Example: 14.7 PSI becomes 101,351 Pa,
+                // which is 1013.51 hPa.
+                case 2: inputRefPressure = inputRefPressure / ONEPSI; break;
             }
 
             // Every branch above leaves the value in Pa, so this one step turns it into hPa. If
@@ -197,13 +197,13 @@ namespace BMP482
                 switch (refSealLevelPressureUnit)
                 {
                     case 0: refPressure *= 100.0f; break;//hPa to Pa
-                    // Dividing by 0.00749 mmHg per Pa turns mmHg into Pa. Example: 760 mmHg gives
-                    // 101,468.62 Pa. This factor differs a little from the 133.51 used in
+                    // Dividing by ONETORR mmHg per Pa turns mmHg into Pa. Example: 760 mmHg gives
+                    // 101,325.23 Pa. This factor is the same as the one used in
                     // ConvertInputPressureTohPa.
-                    case 1: refPressure = (float)Math.Round((refPressure / 0.00749), 2); break;//mm/Hg to Pa
-                    // Dividing by 0.000144797 PSI per Pa turns PSI into Pa. Example: 14.7 PSI
-                    // gives about 101,521 Pa.
-                    case 2: refPressure = (float)Math.Round((refPressure / 0.000144797), 2); break;//psi to Pa
+                    case 1: refPressure = (float)Math.Round((refPressure / ONETORR), 2); break;//mm/Hg to Pa
+                    // Dividing by ONEPSI PSI per Pa turns PSI into Pa. Example: 14.7 PSI
+                    // gives about 101,351 Pa.
+                    case 2: refPressure = (float)Math.Round((refPressure / ONEPSI), 2); break;//psi to Pa
                 }
                 // Stores the entered value in every unit, so a later unit switch shows it without
                 // drift.

@@ -462,15 +462,15 @@ namespace BMP482
         {
            // Outside barometer mode, the sea-level value is just the reference pressure in the
            // chosen unit. In barometer mode it is computed from the measured pressure. It uses
-           // altitudeinMeter from the previous call, because that value is updated only on the
-           // next line.
+           // the altitude of this pressure against the reference (altitudeinMeter is updated
+           // only on the next line).
            if(Mode != 1)
             {
                 currentSeaLevelPressure = objPressureTempData.SeaLevelPressureUnitValue(Convert.ToSingle(referencePressureinhPa), SeaLevelPressureUnit);
             }
             else
             {
-                currentSeaLevelPressure = objPressureTempData.GetSeaLevelPressureForSelectedUnit(objPressureTempData.PressureinPascal, referencePressureinhPa,altitudeinMeter, SeaLevelPressureUnit);            
+                currentSeaLevelPressure = objPressureTempData.GetSeaLevelPressureForSelectedUnit(objPressureTempData.PressureinPascal, referencePressureinhPa,Convert.ToDouble(objPressureTempData.GetAltitudeForSelectedUnit(objPressureTempData.PressureinPascal, referencePressureinhPa,0)), SeaLevelPressureUnit);            
             }
             // The altitude in unit index 0 is kept as metres for the plotter scaling and the
             // sea-level calculation.

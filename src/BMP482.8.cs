@@ -306,6 +306,7 @@ namespace BMP482
                     // Memory-map events are removed before the sensor is disposed so no handler
                     // runs on a disposed view.
                     this.UnsubsribeMemoryMapEvents();
+                    this.UnSubscribeBMP580MemoryMapEvents();
 
                     //Dispose sensor communication
                     if (this.objBMP380Sensor != null)

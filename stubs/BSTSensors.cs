@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
+using System.Reflection;
 using BSTAsics;
 using BSTBoard;
 using BSTProtocol;
@@ -188,6 +189,10 @@ namespace BSTSensors
 
         public event PropertyChangedEventHandler PropertyChanged;
 
+        /// <summary>Mono's data binding listens to these (not to PropertyChanged); raised with it.</summary>
+        public event EventHandler IntModeChanged, IntPolarityChanged, IntOdChanged, IntEnableChanged, Int_Mode_ValueChanged, Int_Polarity_ValueChanged,
+            Int_Od_ValueChanged, Int_Enable_ValueChanged, DrdyDataRegEnableChanged, OutofRangePressureEnableChanged;
+
         public decimal IntMode { get => Get("IntMode"); set => Put("IntMode", (int)value); }
 
         public decimal IntPolarity { get => Get("IntPolarity"); set => Put("IntPolarity", (int)value); }
@@ -215,6 +220,7 @@ namespace BSTSensors
             foreach (string name in names)
             {
                 PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(name));
+                (typeof(BAP580).GetField(name + "Changed", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(this) as EventHandler)?.Invoke(this, EventArgs.Empty);
             }
         }
 
