@@ -557,7 +557,9 @@ namespace BMP482
             {
                 _resetFromRegisterAccess = true;
             }
+            bTransmit = false;
             objBMP380Sensor.ObjBAP380.Write(address, data);
+            bTransmit = true;
             this.Cursor = Cursors.Default;
         }
         /// <summary>

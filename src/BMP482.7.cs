@@ -845,7 +845,9 @@ namespace BMP482
         {
             // The full shadow map is sent in one write starting at address 0. The one-second block
             // after it lets the device settle before the NVM write follows.
+            bTransmit = false;
             objBMP380Sensor.ObjBAP380.WriteBytes(0, objBMP380Sensor.ObjBAP380.BAP482SHADOWMMP.MemoryMap, EWriteRespone.Write, 1, 0);
+            bTransmit = true;
             System.Threading.Thread.CurrentThread.Join(1000);
         }
 
@@ -879,6 +881,8 @@ namespace BMP482
                 registerAddress = (byte)(registerAddress + 1);
                 i += 2;
             }
+            if (_objNvmRegisterView == null)
+                nvmregisterToolStripMenuItem_Click(null, null);
             this.UpdateNvmRegisterView();
             this.NvmRegisterView_WriteButtonEvent();
         }

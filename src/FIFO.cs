@@ -22,12 +22,12 @@ namespace BMP482
         }
 
         /// <summary>
-        /// Passing true enables and highlights the streaming button; false greys it out and
+        /// Passing false enables and highlights the streaming button; true greys it out and
         /// disables it.
         /// </summary>
         public void DisableButton(bool isDisabled)
         {
-            this.EnableFIFORelatedButtons(objControlBMPFIFO.btnFifoStreaming,isDisabled);
+            this.EnableFIFORelatedButtons(objControlBMPFIFO.btnFifoStreaming,!isDisabled);
         }
 
         /// <summary>

@@ -659,7 +659,7 @@ namespace BSTUserControlLib
         public CheckBox chkSensorTimeFIFOEnabled = new CheckBox { Text = "Enabled", AutoSize = true };
         public ComboBox cmbFIFOSubsample = Ui.Combo("1", "2", "4", "8", "16", "32", "64", "128");
         public ComboBox cmbDataSelect = Ui.Combo("Temperature and pressure", "Temperature", "Pressure");
-        public Button btnFifoStreaming = new Button { Text = "Start FIFO streaming", AutoSize = true };
+        public Button btnFifoStreaming = new Button { Text = "Start FIFO streaming", AutoSize = true, Enabled = false };
         public TableLayoutPanel tlbFIFOSettings;
 
         public UserControlBMPFIFO()
