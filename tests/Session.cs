@@ -41,8 +41,17 @@ namespace BMP482.Tests
             _ui.SetApartmentState(ApartmentState.STA);
             _ui.IsBackground = true;
             _ui.Start();
-            Assert(opened.WaitOne(60000), "the host did not open the plug-in");
-            Until(() => Plugin.UILoad, 60000);
+            try
+            {
+                Assert(opened.WaitOne(60000), "the host did not open the plug-in");
+                Until(() => Plugin.UILoad, 60000);
+            }
+            catch
+            {
+                // A view that did not open is closed, so it cannot disturb the next session on the board.
+                Dispose();
+                throw;
+            }
         }
 
         /// <summary>Runs an action on the UI thread.</summary>
@@ -94,7 +103,7 @@ namespace BMP482.Tests
             {
                 Ui(() => Host.Close());
             }
-            catch (ObjectDisposedException)
+            catch (Exception e) when (e is ObjectDisposedException || e is InvalidOperationException)
             {
             }
             _ui.Join(30000);
