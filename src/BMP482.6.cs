@@ -599,6 +599,7 @@ namespace BMP482
         #region "User Event Methods"
         private void BinaryView_AddressData(byte address, byte memoryMapValue)
         {
+            bTransmit = false;
             if (_bmp580Enabled == true)
             {
                 // UpdateControl is set only around the write of a single register. This lets a
@@ -614,6 +615,7 @@ namespace BMP482
                 objBMP380Sensor.ObjBAP380.BAP482SHADOWMMP[address] = memoryMapValue;
                 objBMP380Sensor.ObjBAP380.BAP482SHADOWMMP.UpdateControl = false;
             }
+            bTransmit = true;
         }
         private void _objBinaryView_EventGetoldData(byte address)
         {

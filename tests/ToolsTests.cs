@@ -54,11 +54,16 @@ namespace BMP482.Tests
                 CBoard.WriteRegister(0x32, 0x12);
                 s.Ui(() => Click(view, "btnRead"));
                 Assert.Equal("12", s.Ui(() => view.DataTable.Rows[0x32][2]));
-                Edit(s, view, 0x33, "5A");
-                Session.Until(() => s.Ui(() => s.Plugin.objBMP380Sensor.ObjBAP380.BAP482SHADOWMMP[0x33]) == 0x5A);
+                // C8 -> 1B changes all four settings of 0x36; the chip keeps C8 until Write.
+                Assert.Equal(0xC8, CBoard.ReadRegister(0x36));
+                Edit(s, view, 0x36, "1B");
+                Session.Until(() => s.Ui(() => s.Plugin.objBMP380Sensor.ObjBAP380.BAP482SHADOWMMP[0x36]) == 0x1B);
+                Assert.Equal(0xC8, CBoard.ReadRegister(0x36));
                 s.Ui(() => Click(view, "btnWrite"));
-                Assert.Equal(0x5A, CBoard.ReadRegister(0x33));
-                Assert.Equal("5A", s.Ui(() => view.DataTable.Rows[0x33][2]));
+                Assert.Equal(0x1B, CBoard.ReadRegister(0x36));
+                Assert.Equal("1B", s.Ui(() => view.DataTable.Rows[0x36][2]));
+                Assert.Equal(new[] { 3, 3 }, new[] { ComboValue(s, s.Plugin.cmbOverSamplingTemperature), ComboValue(s, s.Plugin.cmbOversamplingPressure) });
+                Assert.False(s.Ui(() => s.Plugin.chkPressureEnable.Checked || s.Field<CheckBox>("chkTemperatureEnable").Checked));
             }
         }
 
