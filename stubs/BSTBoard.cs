@@ -13,29 +13,45 @@ namespace BSTBoard
         private static SimChip _chip;
         private static Timer _timer;
         private static byte _sequence;
-        private static bool _vddOn, _vddioOn;
-        private static ushort _vdd = 3300, _vddio = 1800;
+        private static bool _vddOn;
+        private static bool _vddioOn;
+        private static ushort _vdd = 3300;
+        private static ushort _vddio = 1800;
 
         static CBoard()
         {
             Connect("BMP482", 101325, 25);
         }
 
-        /// <summary>"BMP58x"/"BMP585" for those chips, "BMP482" for BMP482 and BMP486 (the plug-in sets "BMP486" itself).</summary>
+        /// <summary>
+        /// "BMP58x"/"BMP585" for those chips, "BMP482" for BMP482 and BMP486 (the plug-in sets "BMP486" itself).
+        /// </summary>
         public static string SensorName { get; set; }
 
-        /// <summary>Pressure the sensor measures, Pa.</summary>
+        /// <summary>
+        /// Pressure the sensor measures, Pa.
+        /// </summary>
         public static double AmbientPressure { get; set; }
 
-        /// <summary>Temperature the sensor measures, °C.</summary>
+        /// <summary>
+        /// Temperature the sensor measures, °C.
+        /// </summary>
         public static double AmbientTemperature { get; set; }
 
-        /// <summary>The bus the board talks to the sensor on.</summary>
+        /// <summary>
+        /// The bus the board talks to the sensor on.
+        /// </summary>
         public static ESensorInterface Interface { get; set; }
 
-        public static ushort VDDValue => _vddOn ? _vdd : (ushort)0;
+        public static ushort VDDValue
+        {
+            get { return _vddOn ? _vdd : (ushort)0; }
+        }
 
-        public static ushort VDDIOValue => _vddioOn ? _vddio : (ushort)0;
+        public static ushort VDDIOValue
+        {
+            get { return _vddioOn ? _vddio : (ushort)0; }
+        }
 
         public static ushort VDDMaxValue { get; set; }
 
@@ -45,10 +61,17 @@ namespace BSTBoard
 
         public static ushort VDDIOMinValue { get; set; }
 
-        /// <summary>The chip's 64 NVM rows.</summary>
-        public static ushort[] Nvm => _chip.Nvm;
+        /// <summary>
+        /// The chip's 64 NVM rows.
+        /// </summary>
+        public static ushort[] Nvm
+        {
+            get { return _chip.Nvm; }
+        }
 
-        /// <summary>Puts a fresh chip ("BMP482", "BMP486", "BMP58x" or "BMP585") on the powered board.</summary>
+        /// <summary>
+        /// Puts a fresh chip ("BMP482", "BMP486", "BMP58x" or "BMP585") on the powered board.
+        /// </summary>
         public static void Connect(string chip, double pressurePa, double temperatureC)
         {
             StopStreaming();
@@ -62,8 +85,10 @@ namespace BSTBoard
             _vddOn = _vddioOn = true;
         }
 
-        /// <summary>Switches the supplies (values kept within the board limits once they are set); a supply switched off
-        /// resets the chip.</summary>
+        /// <summary>
+        /// Switches the supplies (values kept within the board limits once they are set); a supply switched off
+        /// resets the chip.
+        /// </summary>
         public static void SetVDDVDDIO(bool vddOn, ushort vdd, bool vddioOn, ushort vddio)
         {
             _vdd = Limit(vdd, VDDMinValue, VDDMaxValue);
@@ -95,8 +120,10 @@ namespace BSTBoard
             }
         }
 
-        /// <summary>Every sampling period, queues a packet: header, [4] = 134, then from [5] the data block, the status
-        /// block and one byte per interrupt pin (1 = asserted). SPI's dummy bytes are dropped.</summary>
+        /// <summary>
+        /// Every sampling period, queues a packet: header, [4] = 134, then from [5] the data block, the status
+        /// block and one byte per interrupt pin (1 = asserted). SPI's dummy bytes are dropped.
+        /// </summary>
         internal static void StartStreaming(SSensorStreamingSetting setting)
         {
             StopStreaming();
@@ -107,7 +134,10 @@ namespace BSTBoard
 
         internal static void StopStreaming()
         {
-            _timer?.Dispose();
+            if (_timer != null)
+            {
+                _timer.Dispose();
+            }
             _timer = null;
         }
 
@@ -135,7 +165,10 @@ namespace BSTBoard
             return packet.ToArray();
         }
 
-        private static ushort Limit(ushort value, ushort min, ushort max) => max == 0 ? value : Math.Min(Math.Max(value, min), max);
+        private static ushort Limit(ushort value, ushort min, ushort max)
+        {
+            return max == 0 ? value : Math.Min(Math.Max(value, min), max);
+        }
     }
 
     /// <summary>
@@ -146,8 +179,11 @@ namespace BSTBoard
     /// </summary>
     internal sealed class TrimScheme
     {
-        private readonly double _tOffset, _tGain, _pTc;
-        private readonly double[] _pOffset, _pGain;
+        private readonly double _tOffset;
+        private readonly double _tGain;
+        private readonly double _pTc;
+        private readonly double[] _pOffset;
+        private readonly double[] _pGain;
 
         public TrimScheme(Func<int, int> row)
         {
@@ -158,15 +194,25 @@ namespace BSTBoard
             _pTc = (row(11) - 65536) / 16.0;
         }
 
-        public int RawTemperature(double degC) => (int)Math.Round(_tOffset + degC * _tGain);
+        public int RawTemperature(double degC)
+        {
+            return (int)Math.Round(_tOffset + degC * _tGain);
+        }
 
-        public double Temperature(int raw) => (raw - _tOffset) / _tGain;
+        public double Temperature(int raw)
+        {
+            return (raw - _tOffset) / _tGain;
+        }
 
-        public int RawPressure(double pa, double degC, bool extended) =>
-            (int)Math.Round(_pOffset[extended ? 1 : 0] + pa * _pGain[extended ? 1 : 0] + (degC - 25) * _pTc);
+        public int RawPressure(double pa, double degC, bool extended)
+        {
+            return (int)Math.Round(_pOffset[extended ? 1 : 0] + pa * _pGain[extended ? 1 : 0] + (degC - 25) * _pTc);
+        }
 
-        public double Pressure(int raw, double degC, bool extended) =>
-            (raw - _pOffset[extended ? 1 : 0] - (degC - 25) * _pTc) / _pGain[extended ? 1 : 0];
+        public double Pressure(int raw, double degC, bool extended)
+        {
+            return (raw - _pOffset[extended ? 1 : 0] - (degC - 25) * _pTc) / _pGain[extended ? 1 : 0];
+        }
     }
 
     /// <summary>
@@ -189,12 +235,16 @@ namespace BSTBoard
         };
 
         public readonly ushort[] Nvm = new ushort[64];
-        private readonly bool _bmp58x, _bmp486;
+        private readonly bool _bmp58x;
+        private readonly bool _bmp486;
         private readonly byte _chipId;
         private readonly byte[] _regs = new byte[128];
-        private byte _gain, _lastCmd;
+        private byte _gain;
+        private byte _lastCmd;
         private int _unlock;
-        private bool _pageOpen, _nvmErr, _por;
+        private bool _pageOpen;
+        private bool _nvmErr;
+        private bool _por;
 
         public SimChip(string name)
         {
@@ -233,8 +283,13 @@ namespace BSTBoard
             Reset();
         }
 
-        /// <summary>INT1 pin: 1 while the interrupt is enabled and a status flag is set.</summary>
-        public byte Int1 => (byte)((_regs[0x14] & 0x08) != 0 && Flags() != 0 ? 1 : 0);
+        /// <summary>
+        /// INT1 pin: 1 while the interrupt is enabled and a status flag is set.
+        /// </summary>
+        public byte Int1
+        {
+            get { return (byte)((_regs[0x14] & 0x08) != 0 && Flags() != 0 ? 1 : 0); }
+        }
 
         public void Reset()
         {
@@ -330,12 +385,15 @@ namespace BSTBoard
             _lastCmd = cmd;
         }
 
-        /// <summary>The data register value: BMP58x and compensated BMP482/486 output 1/65536 °C and 1/64 Pa (1/16 Pa
+        /// <summary>
+        /// The data register value: BMP58x and compensated BMP482/486 output 1/65536 °C and 1/64 Pa (1/16 Pa
         /// in the BMP486 extended range, saturating); uncompensated output follows the trim scheme; pressure off (BMP58x)
-        /// reads 0.</summary>
+        /// reads 0.
+        /// </summary>
         private int Raw(bool pressure)
         {
-            double t = CBoard.AmbientTemperature, p = CBoard.AmbientPressure;
+            double t = CBoard.AmbientTemperature;
+            double p = CBoard.AmbientPressure;
             bool on = (_regs[0x36] & (pressure ? 0x40 : 0x80)) != 0;
             if (!pressure && (_bmp58x || on))
             {
@@ -350,8 +408,13 @@ namespace BSTBoard
             return pressure ? trim.RawPressure(p, t, extended) : trim.RawTemperature(t);
         }
 
-        /// <summary>Trim value of a row: rows 7-20 take bit 16 from row 23 (bit row - 7).</summary>
-        private int Row17(int row) => row >= 7 && row <= 20 ? Nvm[row] | ((Nvm[23] >> (row - 7)) & 1) << 16 : Nvm[row];
+        /// <summary>
+        /// Trim value of a row: rows 7-20 take bit 16 from row 23 (bit row - 7).
+        /// </summary>
+        private int Row17(int row)
+        {
+            return row >= 7 && row <= 20 ? Nvm[row] | ((Nvm[23] >> (row - 7)) & 1) << 16 : Nvm[row];
+        }
 
         private byte Flags()
         {
@@ -361,17 +424,22 @@ namespace BSTBoard
             return (byte)((measuring && (_regs[0x15] & 0x01) != 0 ? 0x01 : 0) | (outOfRange && (_regs[0x15] & 0x08) != 0 ? 0x08 : 0) | (_por ? 0x10 : 0));
         }
 
-        /// <summary>OSR_EFF: the oversampling in use; odr_is_valid when one measurement (1 ms + 0.5 ms per temperature
-        /// sample + 0.5 ms per pressure sample) fits the ODR period.</summary>
+        /// <summary>
+        /// OSR_EFF: the oversampling in use; odr_is_valid when one measurement (1 ms + 0.5 ms per temperature
+        /// sample + 0.5 ms per pressure sample) fits the ODR period.
+        /// </summary>
         private byte OsrEff()
         {
-            int osrT = _regs[0x36] & 7, osrP = (_regs[0x36] >> 3) & 7;
+            int osrT = _regs[0x36] & 7;
+            int osrP = (_regs[0x36] >> 3) & 7;
             double measureMs = 1 + 0.5 * (1 << osrT) + ((_regs[0x36] & 0x40) != 0 ? 0.5 * (1 << osrP) : 0);
             bool valid = measureMs <= 1000 / OdrHz[(_regs[0x37] >> 2) & 0x1F];
             return (byte)(osrT | osrP << 3 | (valid ? 0x80 : 0));
         }
 
-        /// <summary>CRC-16 (poly 0x1021, start 0xFFFF, MSB first) over rows 0..lastRow, LSB then MSB.</summary>
+        /// <summary>
+        /// CRC-16 (poly 0x1021, start 0xFFFF, MSB first) over rows 0..lastRow, LSB then MSB.
+        /// </summary>
         private ushort Crc(int lastRow)
         {
             ushort crc = 0xFFFF;

@@ -1,7 +1,9 @@
 // Stand-in for the host program's plug-in interface library: the contract between the host window and a sensor plug-in.
 namespace BSTMVDLLInterface
 {
-    /// <summary>A sensor view the host loads and drives.</summary>
+    /// <summary>
+    /// A sensor view the host loads and drives.
+    /// </summary>
     public interface IMVDLLPlugin
     {
         IMVDLLPluginHost Host { get; set; }
@@ -25,7 +27,9 @@ namespace BSTMVDLLInterface
         void SensorInterface();
     }
 
-    /// <summary>What a plug-in may ask of the host window.</summary>
+    /// <summary>
+    /// What a plug-in may ask of the host window.
+    /// </summary>
     public interface IMVDLLPluginHost
     {
         void Register(IMVDLLPlugin plugin);

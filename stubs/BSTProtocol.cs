@@ -63,19 +63,25 @@ namespace BSTProtocol
         None,
     }
 
-    /// <summary>Chip-select lines of the SPI bus, numbered like EChipSelect.</summary>
+    /// <summary>
+    /// Chip-select lines of the SPI bus, numbered like EChipSelect.
+    /// </summary>
     public enum ESensorInterfaceCS
     {
         CS,
     }
 
-    /// <summary>Chip-select pins by the names the sensor configuration gives them (lower case).</summary>
+    /// <summary>
+    /// Chip-select pins by the names the sensor configuration gives them (lower case).
+    /// </summary>
     public enum EChipSelect
     {
         cs,
     }
 
-    /// <summary>I2C sensors the board streams from.</summary>
+    /// <summary>
+    /// I2C sensors the board streams from.
+    /// </summary>
     public enum ESensorAndChipSelect
     {
         BMP482,
@@ -121,7 +127,9 @@ namespace BSTProtocol
         NA,
     }
 
-    /// <summary>What the board reads for one sample: the data block, then the status block, then the interrupt pins.</summary>
+    /// <summary>
+    /// What the board reads for one sample: the data block, then the status block, then the interrupt pins.
+    /// </summary>
     public struct SSensorDetails
     {
         public byte AccelAddress { get; set; }
@@ -133,8 +141,10 @@ namespace BSTProtocol
         public MultiIO Int2 { get; set; }
     }
 
-    /// <summary>Streaming settings of one sensor. SensorInterface is an SPI chip select (ESensorInterfaceCS) or an I2C
-    /// sensor (ESensorAndChipSelect); on SPI the data and status counts include one dummy byte each.</summary>
+    /// <summary>
+    /// Streaming settings of one sensor. SensorInterface is an SPI chip select (ESensorInterfaceCS) or an I2C
+    /// sensor (ESensorAndChipSelect); on SPI the data and status counts include one dummy byte each.
+    /// </summary>
     public struct SSensorStreamingSetting
     {
         public byte SensorID { get; set; }
@@ -149,15 +159,16 @@ namespace BSTProtocol
 
     public static class Protocol
     {
-        /// <summary>Commands to the board.</summary>
+        /// <summary>
+        /// Commands to the board.
+        /// </summary>
         public static class Set
         {
             private static SSensorStreamingSetting _sensor;
 
-            /// <summary>The last general settings sent: (n1, n2, n3, unit).</summary>
-            internal static Tuple<int, int, int, ESamplingTimeUnit> General { get; private set; }
-
-            /// <summary>Infinite pressure-sensor sampling starts the board's timer; every other call stops it.</summary>
+            /// <summary>
+            /// Infinite pressure-sensor sampling starts the board's timer; every other call stops it.
+            /// </summary>
             public static void StartStopStreaming(EStreamingFeature feature, ESamples samples, CommandHeaderType header)
             {
                 if (feature == EStreamingFeature.PressureSensor && samples == ESamples.Infinite_Samples)
@@ -172,7 +183,6 @@ namespace BSTProtocol
 
             public static void GeneralStreamingSettings(int n1, int n2, int n3, ESamplingTimeUnit unit, CommandHeaderType header)
             {
-                General = Tuple.Create(n1, n2, n3, unit);
             }
 
             public static void SensorStreamingSettings(SSensorStreamingSetting setting, CommandHeaderType header, RegisterType registerType, ClearOnWrite clearOnWrite)
@@ -183,7 +193,9 @@ namespace BSTProtocol
 
         public static class ProtocolDecoder
         {
-            /// <summary>The queue of streamed packets (thread-safe: the board's timer fills it, the plug-in's worker empties it).</summary>
+            /// <summary>
+            /// The queue of streamed packets (thread-safe: the board's timer fills it, the plug-in's worker empties it).
+            /// </summary>
             public static class StreamingData
             {
                 private static readonly Queue<byte[]> Packets = new Queue<byte[]>();
@@ -204,7 +216,9 @@ namespace BSTProtocol
                     }
                 }
 
-                /// <summary>The oldest packet, or null when none is queued.</summary>
+                /// <summary>
+                /// The oldest packet, or null when none is queued.
+                /// </summary>
                 public static byte[] M_ReadOneSampleForDisplay()
                 {
                     lock (Packets)
@@ -224,7 +238,9 @@ namespace BSTProtocol
         }
     }
 
-    /// <summary>Sets up the board's link to the sensor.</summary>
+    /// <summary>
+    /// Sets up the board's link to the sensor.
+    /// </summary>
     public abstract class SensorCommunicationSetup
     {
         private readonly ESensorInterface _bus;
@@ -234,7 +250,9 @@ namespace BSTProtocol
             _bus = bus;
         }
 
-        /// <summary>Makes this bus the active one; optionally stops streaming first and soft-resets the sensor.</summary>
+        /// <summary>
+        /// Makes this bus the active one; optionally stops streaming first and soft-resets the sensor.
+        /// </summary>
         public void Initialise(bool resetSensor, bool stopStreaming)
         {
             if (stopStreaming)

@@ -5,7 +5,9 @@ using System.Globalization;
 
 namespace BSTUtil
 {
-    /// <summary>Trace output through System.Diagnostics.Trace, gated by the configured switches.</summary>
+    /// <summary>
+    /// Trace output through System.Diagnostics.Trace, gated by the configured switches.
+    /// </summary>
     public static class BSTTraceLog
     {
         public static BooleanSwitch Sm_TraceEnableSwitch = new BooleanSwitch("TraceEnable", "Enables the trace log");
@@ -20,10 +22,14 @@ namespace BSTUtil
 
     public static class Utility
     {
-        /// <summary>The CSV delimiter of the current culture (its list separator).</summary>
+        /// <summary>
+        /// The CSV delimiter of the current culture (its list separator).
+        /// </summary>
         public static string _charDelimiter = CultureInfo.CurrentCulture.TextInfo.ListSeparator;
 
-        /// <summary>Called by the host after it changed VDD/VDDIO, so the plug-in can set the sensor up again.</summary>
+        /// <summary>
+        /// Called by the host after it changed VDD/VDDIO, so the plug-in can set the sensor up again.
+        /// </summary>
         public static Action PerformInitializeAfterVddvddioReset;
 
         public static string InitializeLogFileDelimiter()
