@@ -12,7 +12,9 @@ using BSTProtocol;
 
 namespace BSTSensors
 {
-    /// <summary>Register addresses the plug-in names (layout in BSTBoard's chip).</summary>
+    /// <summary>
+    /// Register addresses the plug-in names (layout in BSTBoard's chip).
+    /// </summary>
     public enum enmRegister
     {
         BINARY_VIEW1_ADDR_REG = 0x02,
@@ -50,22 +52,32 @@ namespace BSTSensors
 
         public SensorStreamManager StreamManager { get; }
 
-        /// <summary>The bus in use (the board's active bus).</summary>
+        /// <summary>
+        /// The bus in use (the board's active bus).
+        /// </summary>
         public ESensorInterface SensorInterface
         {
-            get => CBoard.Interface;
-            set => CBoard.Interface = value;
+            get { return CBoard.Interface; }
+            set { CBoard.Interface = value; }
         }
 
-        /// <summary>Drops the samples still queued.</summary>
-        public void dispose() => Protocol.ProtocolDecoder.StreamingData.M_ClearBuffer();
+        /// <summary>
+        /// Drops the samples still queued.
+        /// </summary>
+        public void dispose()
+        {
+            Protocol.ProtocolDecoder.StreamingData.M_ClearBuffer();
+        }
     }
 
-    /// <summary>Register access to the sensor. Reads answer a 7-byte header followed by the data; reads and writes are
-    /// mirrored into the live and shadow maps of the chip family in use, which raise the change events.</summary>
+    /// <summary>
+    /// Register access to the sensor. Reads answer a 7-byte header followed by the data; reads and writes are
+    /// mirrored into the live and shadow maps of the chip family in use, which raise the change events.
+    /// </summary>
     public class BAP380 : IDisposable
     {
-        private readonly RegisterMap _live, _shadow;
+        private readonly RegisterMap _live;
+        private readonly RegisterMap _shadow;
 
         public BAP380(bool bmp58x)
         {
@@ -90,10 +102,15 @@ namespace BSTSensors
 
         public BAP580 BAP580SHADOWMMP { get; }
 
-        /// <summary>The last decoded sample.</summary>
+        /// <summary>
+        /// The last decoded sample.
+        /// </summary>
         public PressureTemperatureCal PressureStreaming { get; }
 
-        public ESensorInterface EInterfaceSelection => CBoard.Interface;
+        public ESensorInterface EInterfaceSelection
+        {
+            get { return CBoard.Interface; }
+        }
 
         public ESensorInterfaceCS ChipSelect { get; set; }
 
@@ -103,9 +120,15 @@ namespace BSTSensors
 
         public ushort DeviceAddress { get; set; }
 
-        public void Write(byte addr, byte data, EWriteRespone response = EWriteRespone.Direct) => WriteBlock(addr, new[] { data });
+        public void Write(byte addr, byte data, EWriteRespone response = EWriteRespone.Direct)
+        {
+            WriteBlock(addr, new[] { data });
+        }
 
-        public byte[] Read(byte addr) => ReadBytes(addr, 1);
+        public byte[] Read(byte addr)
+        {
+            return ReadBytes(addr, 1);
+        }
 
         public byte[] ReadBytes(byte addr, byte count, EWriteMode mode = EWriteMode.Direct)
         {
@@ -122,15 +145,29 @@ namespace BSTSensors
             return buffer;
         }
 
-        /// <summary>Writes the shadow map's bytes start..end to the chip.</summary>
-        public void WriteBytes(byte start, byte end, EWriteRespone response = EWriteRespone.Direct) =>
+        /// <summary>
+        /// Writes the shadow map's bytes start..end to the chip.
+        /// </summary>
+        public void WriteBytes(byte start, byte end, EWriteRespone response = EWriteRespone.Direct)
+        {
             WriteBlock(start, _shadow.MemoryMap.Skip(start).Take(end - start + 1).ToArray());
+        }
 
-        /// <summary>Writes a buffer to the chip from start on.</summary>
-        public void WriteBytes(byte start, byte[] data, EWriteRespone response, int page, int offset) => WriteBlock(start, data.ToArray());
+        /// <summary>
+        /// Writes a buffer to the chip from start on.
+        /// </summary>
+        public void WriteBytes(byte start, byte[] data, EWriteRespone response, int page, int offset)
+        {
+            WriteBlock(start, data.ToArray());
+        }
 
-        /// <summary>Stops the board's streaming.</summary>
-        public void Dispose() => CBoard.StopStreaming();
+        /// <summary>
+        /// Stops the board's streaming.
+        /// </summary>
+        public void Dispose()
+        {
+            CBoard.StopStreaming();
+        }
 
         private void WriteBlock(byte start, byte[] values)
         {
@@ -148,17 +185,23 @@ namespace BSTSensors
         }
     }
 
-    /// <summary>The BMP482/BMP486 map, with the NVM trim rows the plug-in reads for compensation.</summary>
+    /// <summary>
+    /// The BMP482/BMP486 map, with the NVM trim rows the plug-in reads for compensation.
+    /// </summary>
     public class BAP482 : BMP482MMP
     {
         public BAP482(bool shadow) : base(shadow)
         {
         }
 
-        /// <summary>NVM row → {LSB, MSB, bit 16}.</summary>
+        /// <summary>
+        /// NVM row → {LSB, MSB, bit 16}.
+        /// </summary>
         public Dictionary<byte, List<byte>> TrimValues { get; } = new Dictionary<byte, List<byte>>();
 
-        /// <summary>The compensation from the stored trim rows, or null before they are stored.</summary>
+        /// <summary>
+        /// The compensation from the stored trim rows, or null before they are stored.
+        /// </summary>
         internal TrimScheme Trim { get; private set; }
 
         public void StoretheTrimValues()
@@ -166,11 +209,18 @@ namespace BSTSensors
             Trim = new TrimScheme(row => TrimValues.TryGetValue((byte)row, out List<byte> v) ? v[2] << 16 | v[1] << 8 | v[0] : 0);
         }
 
-        /// <summary>Also takes the extended-range rows 21 and 22.</summary>
-        public void StoreTrimValuesBMP486() => StoretheTrimValues();
+        /// <summary>
+        /// Also takes the extended-range rows 21 and 22.
+        /// </summary>
+        public void StoreTrimValuesBMP486()
+        {
+            StoretheTrimValues();
+        }
     }
 
-    /// <summary>The BMP58x map; the interrupt settings are bindable (shadow edits, INotifyPropertyChanged).</summary>
+    /// <summary>
+    /// The BMP58x map; the interrupt settings are bindable (shadow edits, INotifyPropertyChanged).
+    /// </summary>
     public class BAP580 : BMP580MMP, INotifyPropertyChanged
     {
         private static readonly string[][] Texts =
@@ -189,29 +239,79 @@ namespace BSTSensors
 
         public event PropertyChangedEventHandler PropertyChanged;
 
-        /// <summary>Mono's data binding listens to these (not to PropertyChanged); raised with it.</summary>
-        public event EventHandler IntModeChanged, IntPolarityChanged, IntOdChanged, IntEnableChanged, Int_Mode_ValueChanged, Int_Polarity_ValueChanged,
-            Int_Od_ValueChanged, Int_Enable_ValueChanged, DrdyDataRegEnableChanged, OutofRangePressureEnableChanged;
+        /// <summary>
+        /// Mono's data binding listens to these (not to PropertyChanged); raised with it.
+        /// </summary>
+        public event EventHandler IntModeChanged;
+        public event EventHandler IntPolarityChanged;
+        public event EventHandler IntOdChanged;
+        public event EventHandler IntEnableChanged;
+        public event EventHandler Int_Mode_ValueChanged;
+        public event EventHandler Int_Polarity_ValueChanged;
+        public event EventHandler Int_Od_ValueChanged;
+        public event EventHandler Int_Enable_ValueChanged;
+        public event EventHandler DrdyDataRegEnableChanged;
+        public event EventHandler OutofRangePressureEnableChanged;
 
-        public decimal IntMode { get => Get("IntMode"); set => Put("IntMode", (int)value); }
+        public decimal IntMode
+        {
+            get { return Get("IntMode"); }
+            set { Put("IntMode", (int)value); }
+        }
 
-        public decimal IntPolarity { get => Get("IntPolarity"); set => Put("IntPolarity", (int)value); }
+        public decimal IntPolarity
+        {
+            get { return Get("IntPolarity"); }
+            set { Put("IntPolarity", (int)value); }
+        }
 
-        public decimal IntOd { get => Get("IntOd"); set => Put("IntOd", (int)value); }
+        public decimal IntOd
+        {
+            get { return Get("IntOd"); }
+            set { Put("IntOd", (int)value); }
+        }
 
-        public decimal IntEnable { get => Get("IntEnable"); set => Put("IntEnable", (int)value); }
+        public decimal IntEnable
+        {
+            get { return Get("IntEnable"); }
+            set { Put("IntEnable", (int)value); }
+        }
 
-        public string Int_Mode_Value { get => Text(0); set => FromText(0, value); }
+        public string Int_Mode_Value
+        {
+            get { return Text(0); }
+            set { FromText(0, value); }
+        }
 
-        public string Int_Polarity_Value { get => Text(1); set => FromText(1, value); }
+        public string Int_Polarity_Value
+        {
+            get { return Text(1); }
+            set { FromText(1, value); }
+        }
 
-        public string Int_Od_Value { get => Text(2); set => FromText(2, value); }
+        public string Int_Od_Value
+        {
+            get { return Text(2); }
+            set { FromText(2, value); }
+        }
 
-        public string Int_Enable_Value { get => Text(3); set => FromText(3, value); }
+        public string Int_Enable_Value
+        {
+            get { return Text(3); }
+            set { FromText(3, value); }
+        }
 
-        public bool DrdyDataRegEnable { get => Flag("DrdyDataRegEnable"); set => Put("DrdyDataRegEnable", value ? 1 : 0); }
+        public bool DrdyDataRegEnable
+        {
+            get { return Flag("DrdyDataRegEnable"); }
+            set { Put("DrdyDataRegEnable", value ? 1 : 0); }
+        }
 
-        public bool OutofRangePressureEnable { get => Flag("OutofRangePressureEnable"); set => Put("OutofRangePressureEnable", value ? 1 : 0); }
+        public bool OutofRangePressureEnable
+        {
+            get { return Flag("OutofRangePressureEnable"); }
+            set { Put("OutofRangePressureEnable", value ? 1 : 0); }
+        }
 
         protected override void OnChanged(byte address)
         {
@@ -219,17 +319,32 @@ namespace BSTSensors
                 : address == 0x15 ? new[] { "DrdyDataRegEnable", "OutofRangePressureEnable" } : Enumerable.Empty<string>();
             foreach (string name in names)
             {
-                PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(name));
-                (typeof(BAP580).GetField(name + "Changed", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(this) as EventHandler)?.Invoke(this, EventArgs.Empty);
+                if (PropertyChanged != null)
+                {
+                    PropertyChanged(this, new PropertyChangedEventArgs(name));
+                }
+                EventHandler changed = typeof(BAP580).GetField(name + "Changed", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(this) as EventHandler;
+                if (changed != null)
+                {
+                    changed(this, EventArgs.Empty);
+                }
             }
         }
 
-        private string Text(int field) => Texts[field][Get(IntFields[field])];
+        private string Text(int field)
+        {
+            return Texts[field][Get(IntFields[field])];
+        }
 
-        private void FromText(int field, string text) => Put(IntFields[field], Array.IndexOf(Texts[field], text) == 1 ? 1 : 0);
+        private void FromText(int field, string text)
+        {
+            Put(IntFields[field], Array.IndexOf(Texts[field], text) == 1 ? 1 : 0);
+        }
     }
 
-    /// <summary>Decodes samples into PressureStreaming.</summary>
+    /// <summary>
+    /// Decodes samples into PressureStreaming.
+    /// </summary>
     public class SensorStreamManager
     {
         private readonly PressureTemperatureCal _sample;
@@ -241,17 +356,27 @@ namespace BSTSensors
 
         /// <param name="sensoridUsed">Index of the first data byte (7 in a read answer, 5 in a streamed packet).</param>
         /// <param name="bmp58x">BMP58x format; otherwise BMP482.</param>
-        public void AssignStreamingData(byte[] data, bool streamingEnabled, int sensoridUsed, bool fIFO_HEADER_EN, bool bTriggered, bool bmp58x) =>
+        public void AssignStreamingData(byte[] data, bool streamingEnabled, int sensoridUsed, bool fIFO_HEADER_EN, bool bTriggered, bool bmp58x)
+        {
             _sample.Decode(data, sensoridUsed, bmp58x, false);
+        }
 
         /// <param name="pressureRange">0 standard, 1 extended.</param>
-        public void AssignStreamingDataBMP486(byte[] data, int startIndex, int pressureRange) => _sample.Decode(data, startIndex, false, pressureRange != 0);
+        public void AssignStreamingDataBMP486(byte[] data, int startIndex, int pressureRange)
+        {
+            _sample.Decode(data, startIndex, false, pressureRange != 0);
+        }
     }
 
-    /// <summary>One decoded sample (raw bytes, counts, °C, Pa, interrupt flags) and the unit conversions for display.</summary>
+    /// <summary>
+    /// One decoded sample (raw bytes, counts, °C, Pa, interrupt flags) and the unit conversions for display.
+    /// </summary>
     public class PressureTemperatureCal
     {
-        private const double ONEPASCAL = 0.01, ONETORR = 0.0075006, ONEPSI = 0.00014504, ONEFEET = 3.2808;
+        private const double ONEPASCAL = 0.01;
+        private const double ONETORR = 0.0075006;
+        private const double ONEPSI = 0.00014504;
+        private const double ONEFEET = 3.2808;
         private readonly BAP482 _trim;
 
         public PressureTemperatureCal(BAP482 trim)
@@ -259,13 +384,19 @@ namespace BSTSensors
             _trim = trim;
         }
 
-        /// <summary>Set around a single decode outside streaming.</summary>
+        /// <summary>
+        /// Set around a single decode outside streaming.
+        /// </summary>
         public bool FirstRead { get; set; }
 
-        /// <summary>BMP482/486 pressure data are raw counts (on-chip compensation off).</summary>
+        /// <summary>
+        /// BMP482/486 pressure data are raw counts (on-chip compensation off).
+        /// </summary>
         public bool InternalPressureCompensationNeeded { get; set; }
 
-        /// <summary>BMP482/486 temperature data are raw counts (on-chip compensation off).</summary>
+        /// <summary>
+        /// BMP482/486 temperature data are raw counts (on-chip compensation off).
+        /// </summary>
         public bool TemperatureCompensationNeeded { get; set; }
 
         public double PressureinPascal { get; private set; }
@@ -288,7 +419,9 @@ namespace BSTSensors
 
         public byte PressureMSB { get; private set; }
 
-        /// <summary>INT1 pin, 1 = asserted.</summary>
+        /// <summary>
+        /// INT1 pin, 1 = asserted.
+        /// </summary>
         public byte Interrupt1 { get; private set; }
 
         public bool DataReadyInterrupt { get; private set; }
@@ -301,28 +434,52 @@ namespace BSTSensors
 
         public bool PORInterrupt { get; private set; }
 
-        /// <summary>0 °C, 1 °F, 2 K.</summary>
-        public string GetTemperatureForSelectedUnit(double degC, byte unit) =>
-            (unit == 1 ? degC * 9 / 5 + 32 : unit == 2 ? degC + 273.15 : degC).ToString("F2");
+        /// <summary>
+        /// 0 °C, 1 °F, 2 K.
+        /// </summary>
+        public string GetTemperatureForSelectedUnit(double degC, byte unit)
+        {
+            return (unit == 1 ? degC * 9 / 5 + 32 : unit == 2 ? degC + 273.15 : degC).ToString("F2");
+        }
 
-        /// <summary>0 m, 1 ft, from the pressure and the sea-level reference in hPa.</summary>
-        public string GetAltitudeForSelectedUnit(double pa, double refSeaLevelhPa, byte unit) =>
-            AltitudeUnitValue(44330.0 * (1.0 - Math.Pow(pa * ONEPASCAL / refSeaLevelhPa, 0.190294)), unit);
+        /// <summary>
+        /// 0 m, 1 ft, from the pressure and the sea-level reference in hPa.
+        /// </summary>
+        public string GetAltitudeForSelectedUnit(double pa, double refSeaLevelhPa, byte unit)
+        {
+            return AltitudeUnitValue(44330.0 * (1.0 - Math.Pow(pa * ONEPASCAL / refSeaLevelhPa, 0.190294)), unit);
+        }
 
-        public string AltitudeUnitValue(double altitudeM, byte unit) => (unit == 1 ? altitudeM * ONEFEET : altitudeM).ToString("F2");
+        public string AltitudeUnitValue(double altitudeM, byte unit)
+        {
+            return (unit == 1 ? altitudeM * ONEFEET : altitudeM).ToString("F2");
+        }
 
-        /// <summary>0 hPa, 1 mmHg, 2 PSI.</summary>
-        public string GetAbsolutePressureForSelcetedUnit(double pa, byte unit) =>
-            unit == 1 ? (pa * ONETORR).ToString("F3") : unit == 2 ? (pa * ONEPSI).ToString("F4") : (pa * ONEPASCAL).ToString("F2");
+        /// <summary>
+        /// 0 hPa, 1 mmHg, 2 PSI.
+        /// </summary>
+        public string GetAbsolutePressureForSelcetedUnit(double pa, byte unit)
+        {
+            return unit == 1 ? (pa * ONETORR).ToString("F3") : unit == 2 ? (pa * ONEPSI).ToString("F4") : (pa * ONEPASCAL).ToString("F2");
+        }
 
-        /// <summary>The pressure reduced to sea level from the altitude (the reference is not needed then).</summary>
-        public string GetSeaLevelPressureForSelectedUnit(double pa, double refhPa, double altitudeM, byte unit) =>
-            GetAbsolutePressureForSelcetedUnit(pa / Math.Pow(1.0 - altitudeM / 44330.0, 1 / 0.190294), unit);
+        /// <summary>
+        /// The pressure reduced to sea level from the altitude (the reference is not needed then).
+        /// </summary>
+        public string GetSeaLevelPressureForSelectedUnit(double pa, double refhPa, double altitudeM, byte unit)
+        {
+            return GetAbsolutePressureForSelcetedUnit(pa / Math.Pow(1.0 - altitudeM / 44330.0, 1 / 0.190294), unit);
+        }
 
-        public string SeaLevelPressureUnitValue(float refhPa, byte unit) => GetAbsolutePressureForSelcetedUnit(refhPa / ONEPASCAL, unit);
+        public string SeaLevelPressureUnitValue(float refhPa, byte unit)
+        {
+            return GetAbsolutePressureForSelcetedUnit(refhPa / ONEPASCAL, unit);
+        }
 
-        /// <summary>Temperature XLSB, LSB, MSB then pressure XLSB, LSB, MSB from start; a status byte and the INT1 byte
-        /// may follow (streamed packets).</summary>
+        /// <summary>
+        /// Temperature XLSB, LSB, MSB then pressure XLSB, LSB, MSB from start; a status byte and the INT1 byte
+        /// may follow (streamed packets).
+        /// </summary>
         internal void Decode(byte[] data, int start, bool bmp58x, bool extended)
         {
             TempXLSB = data[start];
@@ -334,12 +491,30 @@ namespace BSTSensors
             UnCompensatedTemperature = TempMSB << 16 | TempLSB << 8 | TempXLSB;
             UnCompensatedPressure = PressureMSB << 16 | PressureLSB << 8 | PressureXLSB;
             TrimScheme trim = _trim.Trim;
-            TemperatureinDegC = bmp58x || !TemperatureCompensationNeeded
-                ? ((UnCompensatedTemperature ^ 0x800000) - 0x800000) / 65536.0
-                : trim?.Temperature(UnCompensatedTemperature) ?? 0;
-            PressureinPascal = bmp58x || !InternalPressureCompensationNeeded
-                ? UnCompensatedPressure / (extended ? 16.0 : 64.0)
-                : trim?.Pressure(UnCompensatedPressure, TemperatureinDegC, extended) ?? 0;
+            if (bmp58x || !TemperatureCompensationNeeded)
+            {
+                TemperatureinDegC = ((UnCompensatedTemperature ^ 0x800000) - 0x800000) / 65536.0;
+            }
+            else if (trim != null)
+            {
+                TemperatureinDegC = trim.Temperature(UnCompensatedTemperature);
+            }
+            else
+            {
+                TemperatureinDegC = 0;
+            }
+            if (bmp58x || !InternalPressureCompensationNeeded)
+            {
+                PressureinPascal = UnCompensatedPressure / (extended ? 16.0 : 64.0);
+            }
+            else if (trim != null)
+            {
+                PressureinPascal = trim.Pressure(UnCompensatedPressure, TemperatureinDegC, extended);
+            }
+            else
+            {
+                PressureinPascal = 0;
+            }
             byte status = data.Length > start + 6 ? data[start + 6] : (byte)0;
             DataReadyInterrupt = (status & 0x01) != 0;
             FifoFullInterrupt = (status & 0x02) != 0;

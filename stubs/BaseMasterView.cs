@@ -21,15 +21,21 @@ namespace BaseMasterView
         private DockingManager _dockingManager;
         private bool _loaded;
 
-        /// <summary>True while the panels are laid out again after a size change.</summary>
+        /// <summary>
+        /// True while the panels are laid out again after a size change.
+        /// </summary>
         protected bool Resizing { get; private set; }
 
-        /// <summary>Works out each panel's CPanelSizeLocation (views override this).</summary>
+        /// <summary>
+        /// Works out each panel's CPanelSizeLocation (views override this).
+        /// </summary>
         public virtual void CalculateDefaultViewAlignment()
         {
         }
 
-        /// <summary>Registers the view's panels; called whenever the layout changes (views override this).</summary>
+        /// <summary>
+        /// Registers the view's panels; called whenever the layout changes (views override this).
+        /// </summary>
         protected virtual void UpdateViewDetails()
         {
         }
@@ -50,7 +56,9 @@ namespace BaseMasterView
             AddPanelDetails(panel, menuItem);
         }
 
-        /// <summary>Lays the panels out at their default places and shows them all.</summary>
+        /// <summary>
+        /// Lays the panels out at their default places and shows them all.
+        /// </summary>
         protected void SetDefaultView()
         {
             LayoutPanels();
@@ -79,7 +87,9 @@ namespace BaseMasterView
             }
         }
 
-        /// <summary>Raises Load once: mono raises it again when a loading view sets its MdiParent.</summary>
+        /// <summary>
+        /// Raises Load once: mono raises it again when a loading view sets its MdiParent.
+        /// </summary>
         protected override void OnLoad(EventArgs e)
         {
             if (!_loaded)
@@ -114,7 +124,9 @@ namespace BaseMasterView
         }
     }
 
-    /// <summary>Where a docked panel goes: dock side, size and (for a floating panel) its screen location.</summary>
+    /// <summary>
+    /// Where a docked panel goes: dock side, size and (for a floating panel) its screen location.
+    /// </summary>
     public class CPanelSizeLocation
     {
         public DockingStyle DockStyle { get; set; }
@@ -123,11 +135,15 @@ namespace BaseMasterView
 
         public Point Location { get; set; }
 
-        /// <summary>True while the panel sits at the place CalculateDefaultViewAlignment gave it.</summary>
+        /// <summary>
+        /// True while the panel sits at the place CalculateDefaultViewAlignment gave it.
+        /// </summary>
         public bool DefaultPlace { get; set; }
     }
 
-    /// <summary>A dialog choosing the sensor's bus; OK switches the sensor to the chosen one.</summary>
+    /// <summary>
+    /// A dialog choosing the sensor's bus; OK switches the sensor to the chosen one.
+    /// </summary>
     public class InterfaceSelection : Form
     {
         private readonly SensorBMP380 _sensor;
@@ -152,7 +168,9 @@ namespace BaseMasterView
             Controls.AddRange(new Control[] { _i2c, _spi, ok, cancel });
         }
 
-        /// <summary>True after the user confirmed I2C.</summary>
+        /// <summary>
+        /// True after the user confirmed I2C.
+        /// </summary>
         public bool IsI2C { get; set; }
 
         protected override void OnFormClosing(FormClosingEventArgs e)
@@ -166,10 +184,14 @@ namespace BaseMasterView
         }
     }
 
-    /// <summary>The bus settings of the configuration and the board's streaming period.</summary>
+    /// <summary>
+    /// The bus settings of the configuration and the board's streaming period.
+    /// </summary>
     public static class CInterfaceSelection
     {
-        /// <summary>A streaming period: SamplingTime in timeInUnits.</summary>
+        /// <summary>
+        /// A streaming period: SamplingTime in timeInUnits.
+        /// </summary>
         public struct SensorSamplingTime
         {
             public ushort SamplingTime;
@@ -185,7 +207,9 @@ namespace BaseMasterView
 
         public static EI2CSpeed I2CSPEED { get; set; }
 
-        /// <summary>The period of a data rate in Hz: in µs while that fits the 16-bit count, else in ms.</summary>
+        /// <summary>
+        /// The period of a data rate in Hz: in µs while that fits the 16-bit count, else in ms.
+        /// </summary>
         public static SensorSamplingTime CalculateSensorSamplingTime(ESensorInterface sensorInterface, double dataRateHz, byte byteCount, byte analogSwitchState)
         {
             double periodUs = 1e6 / dataRateHz;
@@ -194,7 +218,9 @@ namespace BaseMasterView
                 : new SensorSamplingTime { SamplingTime = (ushort)Math.Round(periodUs / 1000), timeInUnits = ESamplingTimeUnit.MS };
         }
 
-        /// <summary>How many samples of that period fill the given number of seconds.</summary>
+        /// <summary>
+        /// How many samples of that period fill the given number of seconds.
+        /// </summary>
         public static double NumberOfSamples(SensorSamplingTime samplingTime, short seconds)
         {
             double periodSeconds = samplingTime.SamplingTime / (samplingTime.timeInUnits == ESamplingTimeUnit.US ? 1e6 : 1e3);

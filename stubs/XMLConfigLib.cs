@@ -36,18 +36,42 @@ namespace XMLConfigLib
             }
         }
 
-        public List<AsicConfiguredData> GetAsicConfiguredDataList() => _asics;
+        public List<AsicConfiguredData> GetAsicConfiguredDataList()
+        {
+            return _asics;
+        }
 
-        /// <summary>The first ASIC entry; an empty one when the file could not be read.</summary>
-        public AsicConfiguredData GetConfiguredPressureData() => _asics.FirstOrDefault() ?? new AsicConfiguredData();
+        /// <summary>
+        /// The first ASIC entry; an empty one when the file could not be read.
+        /// </summary>
+        public AsicConfiguredData GetConfiguredPressureData()
+        {
+            AsicConfiguredData asic = _asics.FirstOrDefault();
+            if (asic == null)
+            {
+                asic = new AsicConfiguredData();
+            }
+            return asic;
+        }
 
-        public CommunicationSetting GetCommSettings() => _communication;
+        public CommunicationSetting GetCommSettings()
+        {
+            return _communication;
+        }
 
-        public PowerDetails GetBoardPowerDetails() => _power;
+        public PowerDetails GetBoardPowerDetails()
+        {
+            return _power;
+        }
 
-        public bool IsI2CActive() => _i2cActive;
+        public bool IsI2CActive()
+        {
+            return _i2cActive;
+        }
 
-        /// <summary>Names and shows the Panels menu items the file lists (by item name); an unknown name is an error.</summary>
+        /// <summary>
+        /// Names and shows the Panels menu items the file lists (by item name); an unknown name is an error.
+        /// </summary>
         public void PopulateUIConfiguration(DockingManager dockingManager, ToolStripMenuItem panelsMenu)
         {
             if (_error != null)
@@ -56,7 +80,11 @@ namespace XMLConfigLib
             }
             foreach (KeyValuePair<string, string> panel in _panels)
             {
-                ToolStripItem item = panelsMenu.DropDownItems[panel.Key] ?? throw new XmlException("Unknown panel item " + panel.Key);
+                ToolStripItem item = panelsMenu.DropDownItems[panel.Key];
+                if (item == null)
+                {
+                    throw new XmlException("Unknown panel item " + panel.Key);
+                }
                 item.Text = panel.Value;
                 item.Visible = true;
             }
@@ -65,7 +93,8 @@ namespace XMLConfigLib
         private void Read(XmlElement root)
         {
             XmlElement communication = Child(root, "Communication");
-            XmlElement i2c = Child(communication, "I2C"), spi = Child(communication, "SPI");
+            XmlElement i2c = Child(communication, "I2C");
+            XmlElement spi = Child(communication, "SPI");
             _i2cActive = Attr(communication, "Interface") == "I2C";
             _communication = new CommunicationSetting
             {
@@ -114,17 +143,39 @@ namespace XMLConfigLib
             }
         }
 
-        private static XmlElement Child(XmlElement parent, string name) => parent[name] ?? throw new XmlException("Missing element " + name + " in " + parent.Name);
+        private static XmlElement Child(XmlElement parent, string name)
+        {
+            XmlElement child = parent[name];
+            if (child == null)
+            {
+                throw new XmlException("Missing element " + name + " in " + parent.Name);
+            }
+            return child;
+        }
 
-        private static string Attr(XmlElement element, string name) =>
-            element.HasAttribute(name) ? element.GetAttribute(name) : throw new XmlException("Missing attribute " + name + " of " + element.Name);
+        private static string Attr(XmlElement element, string name)
+        {
+            if (!element.HasAttribute(name))
+            {
+                throw new XmlException("Missing attribute " + name + " of " + element.Name);
+            }
+            return element.GetAttribute(name);
+        }
 
-        private static bool Flag(XmlElement element, string name) => XmlConvert.ToBoolean(Attr(element, name));
+        private static bool Flag(XmlElement element, string name)
+        {
+            return XmlConvert.ToBoolean(Attr(element, name));
+        }
 
-        private static ushort Millivolts(XmlElement element, string name) => Convert.ToUInt16(Attr(element, name), CultureInfo.InvariantCulture);
+        private static ushort Millivolts(XmlElement element, string name)
+        {
+            return Convert.ToUInt16(Attr(element, name), CultureInfo.InvariantCulture);
+        }
     }
 
-    /// <summary>The configuration reader of the pressure sensors.</summary>
+    /// <summary>
+    /// The configuration reader of the pressure sensors.
+    /// </summary>
     public class ReadPressureSensorConfig : ReadConfiguredData
     {
         public ReadPressureSensorConfig(string xmlFileName) : base(xmlFileName)
@@ -132,7 +183,9 @@ namespace XMLConfigLib
         }
     }
 
-    /// <summary>One ASIC entry: register-access range, visibility flags and its bus wiring.</summary>
+    /// <summary>
+    /// One ASIC entry: register-access range, visibility flags and its bus wiring.
+    /// </summary>
     public class AsicConfiguredData
     {
         public byte RegAccessMinRange { get; set; }
@@ -159,7 +212,9 @@ namespace XMLConfigLib
         public List<ChipSelectConfig> ChipSelect { get; set; }
     }
 
-    /// <summary>The chip-select pin: its type, multi-IO pin number and the analog switch state.</summary>
+    /// <summary>
+    /// The chip-select pin: its type, multi-IO pin number and the analog switch state.
+    /// </summary>
     public class ChipSelectConfig
     {
         public string PinType { get; set; }
@@ -171,7 +226,9 @@ namespace XMLConfigLib
 
     public class I2CDetails
     {
-        /// <summary>The I2C device address as hex text, e.g. "76".</summary>
+        /// <summary>
+        /// The I2C device address as hex text, e.g. "76".
+        /// </summary>
         public string LoadAddress { get; set; }
     }
 
@@ -182,7 +239,9 @@ namespace XMLConfigLib
         public I2CSettings I2CSettings { get; set; }
     }
 
-    /// <summary>SPI settings as decimal text of the BSTProtocol enums.</summary>
+    /// <summary>
+    /// SPI settings as decimal text of the BSTProtocol enums.
+    /// </summary>
     public class SPISettings
     {
         public string SelectedSPILength { get; set; }
@@ -197,7 +256,9 @@ namespace XMLConfigLib
         public string SelectedI2CSpeed { get; set; }
     }
 
-    /// <summary>Board supply limits and values in mV.</summary>
+    /// <summary>
+    /// Board supply limits and values in mV.
+    /// </summary>
     public class PowerDetails
     {
         public ushort BoardVDD { get; set; }

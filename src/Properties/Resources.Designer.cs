@@ -1,6 +1,8 @@
 namespace BMP482.Properties
 {
-    /// <summary>Strongly typed access to Resources.resx.</summary>
+    /// <summary>
+    /// Strongly typed access to Resources.resx.
+    /// </summary>
     internal class Resources
     {
         private static System.Resources.ResourceManager resourceMan;

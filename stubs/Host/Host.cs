@@ -45,10 +45,17 @@ namespace Host
             ExitItem.Click += (s, e) => Close();
         }
 
-        /// <summary>The plug-in that registered itself with this host.</summary>
-        public BMP482.BMP482 Plugin => (BMP482.BMP482)_plugin;
+        /// <summary>
+        /// The plug-in that registered itself with this host.
+        /// </summary>
+        public BMP482.BMP482 Plugin
+        {
+            get { return (BMP482.BMP482)_plugin; }
+        }
 
-        /// <summary>Creates the plug-in, makes this window its host and shows it with the given configuration file.</summary>
+        /// <summary>
+        /// Creates the plug-in, makes this window its host and shows it with the given configuration file.
+        /// </summary>
         public void Open(string xmlPath)
         {
             IMVDLLPlugin plugin = new BMP482.BMP482();
@@ -81,18 +88,27 @@ namespace Host
             LoadSettingsItem.Enabled = SaveSettingsItem.Enabled = enable;
         }
 
-        /// <summary>Switches both supplies off and on again (the chip resets), then lets the plug-in set the sensor up.</summary>
+        /// <summary>
+        /// Switches both supplies off and on again (the chip resets), then lets the plug-in set the sensor up.
+        /// </summary>
         public void ResetSupplies()
         {
-            ushort vdd = CBoard.VDDValue, vddio = CBoard.VDDIOValue;
+            ushort vdd = CBoard.VDDValue;
+            ushort vddio = CBoard.VDDIOValue;
             CBoard.SetVDDVDDIO(false, vdd, false, vddio);
             CBoard.SetVDDVDDIO(true, vdd, true, vddio);
-            Utility.PerformInitializeAfterVddvddioReset?.Invoke();
+            if (Utility.PerformInitializeAfterVddvddioReset != null)
+            {
+                Utility.PerformInitializeAfterVddvddioReset();
+            }
         }
 
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
-            _plugin?.DisposeAll();
+            if (_plugin != null)
+            {
+                _plugin.DisposeAll();
+            }
             base.OnFormClosing(e);
         }
 
@@ -111,7 +127,9 @@ namespace Host
 
     public static class Program
     {
-        /// <summary>Host.exe [chip: BMP482 (default), BMP486, BMP58x, BMP585] [ambient pressure Pa] [temperature °C]</summary>
+        /// <summary>
+        /// Host.exe [chip: BMP482 (default), BMP486, BMP58x, BMP585] [ambient pressure Pa] [temperature °C]
+        /// </summary>
         [STAThread]
         public static void Main(string[] args)
         {
