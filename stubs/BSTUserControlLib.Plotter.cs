@@ -14,18 +14,24 @@ namespace BSTUserControlLib
     {
         private static readonly Color[] Palette = { Color.RoyalBlue, Color.Firebrick, Color.SeaGreen, Color.DarkOrange };
 
-        /// <summary>Mode items (the owner adds them; hidden until shown).</summary>
+        /// <summary>
+        /// Mode items (the owner adds them; hidden until shown).
+        /// </summary>
         public readonly ParentBarItem Plottermode = new ParentBarItem { Text = "Mode", Visible = false };
 
-        /// <summary>Interrupt channel items (the owner adds them; hidden while empty).</summary>
+        /// <summary>
+        /// Interrupt channel items (the owner adds them; hidden while empty).
+        /// </summary>
         public readonly ParentBarItem interruptDropDownItem = new ParentBarItem { Text = "Interrupts", Visible = false };
 
-        /// <summary>The Reset item; the owner handles its Click (and calls Reset_Click).</summary>
+        /// <summary>
+        /// The Reset item; the owner handles its Click (and calls Reset_Click).
+        /// </summary>
         public readonly BarItem Reset = new BarItem { Text = "Reset" };
 
         private readonly ParentBarItem _units = new ParentBarItem { Text = "Units" };
         private readonly ParentBarItem _axes = new ParentBarItem { Text = "Axes" };
-        private readonly ParentBarItem _zoom = new ParentBarItem { Text = "Zoom" };
+        private readonly BarItem _zoom = new BarItem { Text = "Zoom" };
         private readonly BarItem _color = new BarItem { Text = "Color" };
         private readonly ToolStrip _bar = new ToolStrip { Dock = DockStyle.Top, GripStyle = ToolStripGripStyle.Hidden, ShowItemToolTips = true };
         private readonly Timer _timer = new Timer { Interval = 100 };
@@ -34,9 +40,15 @@ namespace BSTUserControlLib
         private readonly Color[] _colors = (Color[])Palette.Clone();
         private readonly bool[] _shown = Enumerable.Repeat(true, Palette.Length).ToArray();
         private List<string> _names = new List<string>();
-        private string _axisName = "", _unit = "";
+        private string _axisName = "";
+        private string _unit = "";
         private Color _userColor;
-        private double _xStart = DateTime.Now.ToOADate(), _xSpan = 5 / 86400.0, _yMin, _ySpan = 100, _yStep = 1, _resetSamples = 100000;
+        private double _xStart = DateTime.Now.ToOADate();
+        private double _xSpan = 5 / 86400.0;
+        private double _yMin;
+        private double _ySpan = 100;
+        private double _yStep = 1;
+        private double _resetSamples = 100000;
         private bool _timeFormat;
         private volatile bool _dirty;
 
@@ -46,11 +58,6 @@ namespace BSTUserControlLib
             BackColor = Color.White;
             interruptDropDownItem.MenuItem.DropDown.ItemAdded += (sender, e) => interruptDropDownItem.Visible = true;
             _color.Click += Color_Click;
-            BarItem zoomIn = new BarItem { Text = "Zoom in" }, zoomOut = new BarItem { Text = "Zoom out" };
-            zoomIn.Click += (sender, e) => SetXAxisRange(_xStart, _xSpan / 2);
-            zoomOut.Click += (sender, e) => SetXAxisRange(_xStart, _xSpan * 2);
-            _zoom.Items.Add(zoomIn);
-            _zoom.Items.Add(zoomOut);
             foreach (BarItem item in new[] { Plottermode, _units, interruptDropDownItem, _axes, _zoom, _color, Reset })
             {
                 _bar.Items.Add(item.MenuItem);
@@ -69,55 +76,65 @@ namespace BSTUserControlLib
 
         public delegate void UnitChangedHandler(string unit);
 
-        /// <summary>The user picked a unit in the Units menu.</summary>
+        /// <summary>
+        /// The user picked a unit in the Units menu.
+        /// </summary>
         public event UnitChangedHandler UnitChangedEvent;
 
-        /// <summary>Title of the Y axis; the selected unit follows it.</summary>
+        /// <summary>
+        /// Title of the Y axis; the selected unit follows it.
+        /// </summary>
         public string Axisname
         {
-            set => Changed(() => _axisName = value);
+            set { Changed(() => _axisName = value); }
         }
 
-        /// <summary>True once the user has picked a colour with the Color item.</summary>
+        /// <summary>
+        /// True once the user has picked a colour with the Color item.
+        /// </summary>
         public bool ColorUpdateCheck { get; private set; }
 
         public bool EnableXAxistoTimeFormat
         {
-            set => Changed(() => _timeFormat = value);
+            set { Changed(() => _timeFormat = value); }
         }
 
         public bool AxisBarItemVisibility
         {
-            set => _axes.Visible = value;
+            set { _axes.Visible = value; }
         }
 
         public string UnitsBarITemtoolTip
         {
-            set => _units.MenuItem.ToolTipText = value;
+            set { _units.MenuItem.ToolTipText = value; }
         }
 
         public string ResetBarITemtoolTip
         {
-            set => Reset.MenuItem.ToolTipText = value;
+            set { Reset.MenuItem.ToolTipText = value; }
         }
 
         public string ColorBarITemtoolTip
         {
-            set => _color.MenuItem.ToolTipText = value;
+            set { _color.MenuItem.ToolTipText = value; }
         }
 
         public string AxesZoomBarITemtoolTip
         {
-            set => _zoom.MenuItem.ToolTipText = value;
+            set { _zoom.MenuItem.ToolTipText = value; }
         }
 
-        /// <summary>After this many samples the plot starts again empty.</summary>
+        /// <summary>
+        /// After this many samples the plot starts again empty.
+        /// </summary>
         public double ResetSamples
         {
-            set => _resetSamples = value;
+            set { _resetSamples = value; }
         }
 
-        /// <summary>Adds one sample (one value per channel) at the current time.</summary>
+        /// <summary>
+        /// Adds one sample (one value per channel) at the current time.
+        /// </summary>
         public void AddDataToChannels(double[] values)
         {
             lock (_times)
@@ -132,7 +149,9 @@ namespace BSTUserControlLib
             _dirty = true;
         }
 
-        /// <summary>Clears the plot.</summary>
+        /// <summary>
+        /// Clears the plot.
+        /// </summary>
         public void Reset_Click()
         {
             ResetPlotter(true);
@@ -160,7 +179,9 @@ namespace BSTUserControlLib
             });
         }
 
-        /// <summary>X axis from <paramref name="startOADate"/> over <paramref name="spanDays"/>; it scrolls once samples pass its end.</summary>
+        /// <summary>
+        /// X axis from <paramref name="startOADate"/> over <paramref name="spanDays"/>; it scrolls once samples pass its end.
+        /// </summary>
         public void SetXAxisRange(double startOADate, double spanDays)
         {
             Changed(() =>
@@ -170,7 +191,9 @@ namespace BSTUserControlLib
             });
         }
 
-        /// <summary>Fills the Units menu.</summary>
+        /// <summary>
+        /// Fills the Units menu.
+        /// </summary>
         public void UnitNames(List<string> units)
         {
             _units.Items.Clear();
@@ -180,7 +203,10 @@ namespace BSTUserControlLib
                 item.Click += (sender, e) =>
                 {
                     SelectedUnit(unit);
-                    UnitChangedEvent?.Invoke(unit);
+                    if (UnitChangedEvent != null)
+                    {
+                        UnitChangedEvent(unit);
+                    }
                 };
                 _units.Items.Add(item);
             }
@@ -195,34 +221,34 @@ namespace BSTUserControlLib
             Changed(() => _unit = unit);
         }
 
-        /// <summary>Names the channels (legend and Axes menu, where each can be hidden).</summary>
+        /// <summary>
+        /// Names the channels (legend).
+        /// </summary>
         public void AxesNames(List<string> names)
         {
             _names = names.ToList();
-            _axes.Items.Clear();
-            for (int i = 0; i < Math.Min(_names.Count, Palette.Length); i++)
-            {
-                int channel = i;
-                BarItem item = new BarItem { Text = _names[i], Checked = _shown[i] };
-                item.Click += (sender, e) => ShowChannel(channel, !_shown[channel]);
-                _axes.Items.Add(item);
-            }
             _dirty = true;
         }
 
-        /// <summary>Gives the named channel (or channel 0) the palette colour <paramref name="index"/>.</summary>
+        /// <summary>
+        /// Gives the named channel (or channel 0) the palette colour <paramref name="index"/>.
+        /// </summary>
         public void AxisColor(string axis, int index)
         {
             Changed(() => _colors[Channel(axis)] = Palette[index % Palette.Length]);
         }
 
-        /// <summary>Gives the named channel (or channel 0) the colour the user picked.</summary>
+        /// <summary>
+        /// Gives the named channel (or channel 0) the colour the user picked.
+        /// </summary>
         public void ConfigureAxesColor(string axis)
         {
             Changed(() => _colors[Channel(axis)] = _userColor);
         }
 
-        /// <summary>Shows or hides the interrupt channels 1 and 2.</summary>
+        /// <summary>
+        /// Shows or hides the interrupt channels 1 and 2.
+        /// </summary>
         public void InterruptsEnabled(bool interrupt1, bool interrupt2)
         {
             ShowChannel(1, interrupt1);
@@ -328,15 +354,14 @@ namespace BSTUserControlLib
             return Math.Max(plot.Top - 10, Math.Min(plot.Bottom + 10, y));
         }
 
-        private int Channel(string axis) => Math.Max(0, Math.Min(Palette.Length - 1, _names.IndexOf(axis)));
+        private int Channel(string axis)
+        {
+            return Math.Max(0, Math.Min(Palette.Length - 1, _names.IndexOf(axis)));
+        }
 
         private void ShowChannel(int channel, bool show)
         {
             _shown[channel] = show;
-            if (channel < _axes.Items.Count)
-            {
-                _axes.Items[channel].Checked = show;
-            }
             _dirty = true;
         }
 

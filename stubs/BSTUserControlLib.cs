@@ -13,10 +13,14 @@ using Syncfusion.Windows.Forms.Tools;
 
 namespace BSTUserControlLib
 {
-    /// <summary>Layout and painting helpers shared by the controls.</summary>
+    /// <summary>
+    /// Layout and painting helpers shared by the controls.
+    /// </summary>
     internal static class Ui
     {
-        /// <summary>A self-sizing table filled row by row with the given cells (null leaves a cell empty).</summary>
+        /// <summary>
+        /// A self-sizing table filled row by row with the given cells (null leaves a cell empty).
+        /// </summary>
         internal static TableLayoutPanel Table(int columns, params Control[] cells)
         {
             TableLayoutPanel table = new TableLayoutPanel { ColumnCount = columns, RowCount = (cells.Length + columns - 1) / columns, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, Padding = new Padding(6) };
@@ -30,7 +34,9 @@ namespace BSTUserControlLib
             return table;
         }
 
-        /// <summary>A self-sizing row or column of controls.</summary>
+        /// <summary>
+        /// A self-sizing row or column of controls.
+        /// </summary>
         internal static FlowLayoutPanel Flow(FlowDirection direction, params Control[] controls)
         {
             FlowLayoutPanel panel = new FlowLayoutPanel { FlowDirection = direction, WrapContents = false, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink };
@@ -38,7 +44,10 @@ namespace BSTUserControlLib
             return panel;
         }
 
-        internal static Label Caption(string text) => new Label { Text = text, AutoSize = true, Anchor = AnchorStyles.Left };
+        internal static Label Caption(string text)
+        {
+            return new Label { Text = text, AutoSize = true, Anchor = AnchorStyles.Left };
+        }
 
         internal static ComboBox Combo(params object[] items)
         {
@@ -48,7 +57,9 @@ namespace BSTUserControlLib
             return combo;
         }
 
-        /// <summary>Makes a fixed-size window that fits its content.</summary>
+        /// <summary>
+        /// Makes a fixed-size window that fits its content.
+        /// </summary>
         internal static void Dialog(Form form, string title, Control content)
         {
             form.Text = title;
@@ -60,7 +71,9 @@ namespace BSTUserControlLib
             form.Controls.Add(content);
         }
 
-        /// <summary>Repaints a control from any thread (the plug-in feeds values from its streaming worker).</summary>
+        /// <summary>
+        /// Repaints a control from any thread (the plug-in feeds values from its streaming worker).
+        /// </summary>
         internal static void Redraw(Control control)
         {
             if (control.InvokeRequired)
@@ -74,7 +87,9 @@ namespace BSTUserControlLib
         }
     }
 
-    /// <summary>A text box holding a number; leaving it puts the value back into MinimumValue..MaximumValue.</summary>
+    /// <summary>
+    /// A text box holding a number; leaving it puts the value back into MinimumValue..MaximumValue.
+    /// </summary>
     public class NumericTextBox : TextBox
     {
         private readonly Label _unit = new Label { Dock = DockStyle.Right, AutoSize = true, ForeColor = SystemColors.GrayText };
@@ -89,18 +104,22 @@ namespace BSTUserControlLib
 
         public double MaximumValue { get; set; } = double.MaxValue;
 
-        /// <summary>The last number the text held.</summary>
+        /// <summary>
+        /// The last number the text held.
+        /// </summary>
         public double DoubleValue
         {
-            get => _value;
-            set => Text = value.ToString();
+            get { return _value; }
+            set { Text = value.ToString(); }
         }
 
-        /// <summary>Unit shown at the right end of the box.</summary>
+        /// <summary>
+        /// Unit shown at the right end of the box.
+        /// </summary>
         public string TextBoxUnit
         {
-            get => _unit.Text;
-            set => _unit.Text = value;
+            get { return _unit.Text; }
+            set { _unit.Text = value; }
         }
 
         protected override void OnTextChanged(EventArgs e)
@@ -123,7 +142,9 @@ namespace BSTUserControlLib
     {
     }
 
-    /// <summary>Reads or writes one register: address and data in hex.</summary>
+    /// <summary>
+    /// Reads or writes one register: address and data in hex.
+    /// </summary>
     public class RegisterAccessForm : Form
     {
         public NumericUpDown numAdressRegAccess = new NumericUpDown { Hexadecimal = true, Maximum = 0xFF, Width = 70 };
@@ -131,9 +152,22 @@ namespace BSTUserControlLib
 
         public RegisterAccessForm()
         {
-            Button read = new Button { Name = "btnRead", Text = "Read" }, write = new Button { Name = "btnWrite", Text = "Write" };
-            read.Click += (sender, e) => ReadButtonEvent?.Invoke();
-            write.Click += (sender, e) => WriteButtonEvent?.Invoke();
+            Button read = new Button { Name = "btnRead", Text = "Read" };
+            Button write = new Button { Name = "btnWrite", Text = "Write" };
+            read.Click += (sender, e) =>
+            {
+                if (ReadButtonEvent != null)
+                {
+                    ReadButtonEvent();
+                }
+            };
+            write.Click += (sender, e) =>
+            {
+                if (WriteButtonEvent != null)
+                {
+                    WriteButtonEvent();
+                }
+            };
             Ui.Dialog(this, "Register Access", Ui.Table(3,
                 Ui.Caption("Address (0x)"), numAdressRegAccess, read,
                 Ui.Caption("Data (0x)"), numDataRegAccess, write));
@@ -164,13 +198,18 @@ namespace BSTUserControlLib
             RowHeadersVisible = false,
         };
 
-        /// <summary>True: the columns keep the widths the caller sets; false: they fill the grid.</summary>
+        /// <summary>
+        /// True: the columns keep the widths the caller sets; false: they fill the grid.
+        /// </summary>
         public bool _changeColumnWidth;
 
-        /// <summary>True: UpdateRegisterValues writes the value into the name column of the given row.</summary>
+        /// <summary>
+        /// True: UpdateRegisterValues writes the value into the name column of the given row.
+        /// </summary>
         public bool _registerName;
 
-        private readonly Button _read = new Button { Name = "btnRead", Text = "Read" }, _write = new Button { Name = "btnWrite", Text = "Write" };
+        private readonly Button _read = new Button { Name = "btnRead", Text = "Read" };
+        private readonly Button _write = new Button { Name = "btnWrite", Text = "Write" };
         private int _firstRow;
 
         public Binary_view()
@@ -191,10 +230,28 @@ namespace BSTUserControlLib
             }
             dataGridView1.DataSource = DataTable;
             UpdateColumnWidth();
-            dataGridView1.CellBeginEdit += (sender, e) => EventGetoldData?.Invoke(AddressAt(e.RowIndex));
+            dataGridView1.CellBeginEdit += (sender, e) =>
+            {
+                if (EventGetoldData != null)
+                {
+                    EventGetoldData(AddressAt(e.RowIndex));
+                }
+            };
             dataGridView1.CellEndEdit += DataGridView1_CellEndEdit;
-            _read.Click += (sender, e) => ReadButtonEvent?.Invoke();
-            _write.Click += (sender, e) => WriteButtonEvent?.Invoke();
+            _read.Click += (sender, e) =>
+            {
+                if (ReadButtonEvent != null)
+                {
+                    ReadButtonEvent();
+                }
+            };
+            _write.Click += (sender, e) =>
+            {
+                if (WriteButtonEvent != null)
+                {
+                    WriteButtonEvent();
+                }
+            };
             FlowLayoutPanel buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, AutoSize = true, FlowDirection = FlowDirection.RightToLeft };
             buttons.Controls.AddRange(new Control[] { _write, _read });
             Controls.Add(dataGridView1);
@@ -220,25 +277,29 @@ namespace BSTUserControlLib
 
         public event GetOldData EventGetoldData;
 
-        /// <summary>Rows: [0] address, [1] register name, [2] value (hex text).</summary>
+        /// <summary>
+        /// Rows: [0] address, [1] register name, [2] value (hex text).
+        /// </summary>
         public DataTable DataTable { get; } = new DataTable("Registers");
 
-        /// <summary>Value the edited cell goes back to when the new text is not a hex byte.</summary>
+        /// <summary>
+        /// Value the edited cell goes back to when the new text is not a hex byte.
+        /// </summary>
         public byte OldValue { get; set; }
 
         public bool DisbaleDataGrid
         {
-            set => dataGridView1.Enabled = value;
+            set { dataGridView1.Enabled = value; }
         }
 
         public bool DisableWriteButton
         {
-            set => _write.Enabled = value;
+            set { _write.Enabled = value; }
         }
 
         public bool DisableReadButton
         {
-            set => _read.Enabled = value;
+            set { _read.Enabled = value; }
         }
 
         public void UpdateColumnWidth()
@@ -249,14 +310,18 @@ namespace BSTUserControlLib
             }
         }
 
-        /// <summary>Empties the grid, remembering the scroll position for UpdateScrollBar.</summary>
+        /// <summary>
+        /// Empties the grid, remembering the scroll position for UpdateScrollBar.
+        /// </summary>
         public void ClearGrid()
         {
             _firstRow = dataGridView1.FirstDisplayedScrollingRowIndex;
             DataTable.Rows.Clear();
         }
 
-        /// <summary>Scrolls back to where the grid was before ClearGrid.</summary>
+        /// <summary>
+        /// Scrolls back to where the grid was before ClearGrid.
+        /// </summary>
         public void UpdateScrollBar()
         {
             if (_firstRow > 0 && _firstRow < dataGridView1.RowCount)
@@ -265,7 +330,9 @@ namespace BSTUserControlLib
             }
         }
 
-        /// <summary>Adds a row (address, value), or while _registerName is set writes the value as the name of row <paramref name="row"/>.</summary>
+        /// <summary>
+        /// Adds a row (address, value), or while _registerName is set writes the value as the name of row <paramref name="row"/>.
+        /// </summary>
         public void UpdateRegisterValues(byte row, int value)
         {
             if (_registerName)
@@ -282,7 +349,10 @@ namespace BSTUserControlLib
             }
         }
 
-        private byte AddressAt(int row) => Convert.ToByte(DataTable.Rows[row][0].ToString(), 16);
+        private byte AddressAt(int row)
+        {
+            return Convert.ToByte(DataTable.Rows[row][0].ToString(), 16);
+        }
 
         private void DataGridView1_CellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
@@ -299,7 +369,13 @@ namespace BSTUserControlLib
             {
                 byte address = AddressAt(e.RowIndex);
                 // After the edit has finished: the plug-in may refill the grid in answer.
-                BeginInvoke((MethodInvoker)(() => AddressData?.Invoke(address, value)));
+                BeginInvoke((MethodInvoker)(() =>
+                {
+                    if (AddressData != null)
+                    {
+                        AddressData(address, value);
+                    }
+                }));
             }
         }
     }
@@ -329,21 +405,25 @@ namespace BSTUserControlLib
             Ui.Dialog(this, "Data Export", _contents);
         }
 
-        /// <summary>The log file path (as typed or chosen with Browse).</summary>
+        /// <summary>
+        /// The log file path (as typed or chosen with Browse).
+        /// </summary>
         public string FileName
         {
-            get => _path.Text;
-            set => _path.Text = value;
+            get { return _path.Text; }
+            set { _path.Text = value; }
         }
 
         public string CharacterDelimiter { get; set; } = ",";
 
         public bool DisableDataexportContents
         {
-            set => _contents.Enabled = value;
+            set { _contents.Enabled = value; }
         }
 
-        /// <summary>Starts a new log: the chosen file is created afresh.</summary>
+        /// <summary>
+        /// Starts a new log: the chosen file is created afresh.
+        /// </summary>
         public void PrepareDatalog()
         {
             lock (_lock)
@@ -360,12 +440,17 @@ namespace BSTUserControlLib
         {
             lock (_lock)
             {
-                _writer?.Dispose();
+                if (_writer != null)
+                {
+                    _writer.Dispose();
+                }
                 _writer = null;
             }
         }
 
-        /// <summary>Writes the header lines (when <paramref name="writeHeader"/> and given) and one data line; false when no file is chosen.</summary>
+        /// <summary>
+        /// Writes the header lines (when <paramref name="writeHeader"/> and given) and one data line; false when no file is chosen.
+        /// </summary>
         public bool DodataExport(string[] header, string[] data, bool writeHeader)
         {
             lock (_lock)
@@ -455,7 +540,9 @@ namespace BSTUserControlLib
             Controls.Add(_layout);
         }
 
-        /// <summary>Shrinks this panel to its content and sizes the owner window around it.</summary>
+        /// <summary>
+        /// Shrinks this panel to its content and sizes the owner window around it.
+        /// </summary>
         public void ResizeForm(Form owner)
         {
             Size = _layout.GetPreferredSize(Size.Empty);
@@ -463,21 +550,27 @@ namespace BSTUserControlLib
         }
     }
 
-    /// <summary>An analog dial: ticks from MinimumValue to MaximumValue over 270 degrees and a needle at CurrentValue.</summary>
+    /// <summary>
+    /// An analog dial: ticks from MinimumValue to MaximumValue over 270 degrees and a needle at CurrentValue.
+    /// </summary>
     public class Barometer : UserControl
     {
         private string _dialType;
-        private float _minimum, _maximum, _current;
+        private float _minimum;
+        private float _maximum;
+        private float _current;
 
         public Barometer()
         {
             SetStyle(ControlStyles.SupportsTransparentBackColor | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw, true);
         }
 
-        /// <summary>Kind and unit of the dial, e.g. "Barometer_hpa"; shown as its caption.</summary>
+        /// <summary>
+        /// Kind and unit of the dial, e.g. "Barometer_hpa"; shown as its caption.
+        /// </summary>
         public string DialType
         {
-            get => _dialType;
+            get { return _dialType; }
             set
             {
                 _dialType = value;
@@ -487,7 +580,7 @@ namespace BSTUserControlLib
 
         public float MinimumValue
         {
-            get => _minimum;
+            get { return _minimum; }
             set
             {
                 _minimum = value;
@@ -497,7 +590,7 @@ namespace BSTUserControlLib
 
         public float MaximumValue
         {
-            get => _maximum;
+            get { return _maximum; }
             set
             {
                 _maximum = value;
@@ -507,7 +600,7 @@ namespace BSTUserControlLib
 
         public float CurrentValue
         {
-            get => _current;
+            get { return _current; }
             set
             {
                 _current = value;
@@ -519,7 +612,9 @@ namespace BSTUserControlLib
 
         public Color DigitColor { get; set; } = Color.Black;
 
-        /// <summary>0..1: strength of the light reflection painted on the upper half.</summary>
+        /// <summary>
+        /// 0..1: strength of the light reflection; this stand-in paints none.
+        /// </summary>
         public float GlossinessStrength { get; set; }
 
         protected override void OnPaint(PaintEventArgs e)
@@ -553,7 +648,12 @@ namespace BSTUserControlLib
                         g.DrawString(value.ToString("0.##"), Font, digits, OnCircle(center, radius - 30, angle), centered);
                     }
                 }
-                g.DrawString((_dialType ?? "").Replace('_', ' '), Font, digits, new PointF(center.X, center.Y + radius * 0.45f), centered);
+                string caption = "";
+                if (_dialType != null)
+                {
+                    caption = _dialType;
+                }
+                g.DrawString(caption.Replace('_', ' '), Font, digits, new PointF(center.X, center.Y + radius * 0.45f), centered);
                 g.DrawString(_current.ToString("0.##"), Font, digits, new PointF(center.X, center.Y + radius * 0.65f), centered);
             }
             float span = _maximum - _minimum;
@@ -563,25 +663,25 @@ namespace BSTUserControlLib
                 g.DrawLine(needle, center, OnCircle(center, radius - 18, Angle(fraction)));
             }
             g.FillEllipse(Brushes.DimGray, center.X - 6, center.Y - 6, 12, 12);
-            if (GlossinessStrength > 0)
-            {
-                RectangleF gloss = new RectangleF(face.X + radius * 0.2f, face.Y + 4, radius * 1.6f, radius);
-                int alpha = (int)(90 * Math.Min(1, GlossinessStrength));
-                using (LinearGradientBrush brush = new LinearGradientBrush(gloss, Color.FromArgb(alpha, Color.White), Color.FromArgb(0, Color.White), LinearGradientMode.Vertical))
-                {
-                    g.FillEllipse(brush, gloss);
-                }
-            }
         }
 
-        /// <summary>Angle in radians of a scale fraction: 0 at the lower left, clockwise over 270 degrees.</summary>
-        private static double Angle(float fraction) => (135 + 270 * fraction) * Math.PI / 180;
+        /// <summary>
+        /// Angle in radians of a scale fraction: 0 at the lower left, clockwise over 270 degrees.
+        /// </summary>
+        private static double Angle(float fraction)
+        {
+            return (135 + 270 * fraction) * Math.PI / 180;
+        }
 
-        private static PointF OnCircle(PointF center, float radius, double angle) =>
-            new PointF(center.X + radius * (float)Math.Cos(angle), center.Y + radius * (float)Math.Sin(angle));
+        private static PointF OnCircle(PointF center, float radius, double angle)
+        {
+            return new PointF(center.X + radius * (float)Math.Cos(angle), center.Y + radius * (float)Math.Sin(angle));
+        }
     }
 
-    /// <summary>A round LED with its text beside it: green when on, red when out of range, grey when off.</summary>
+    /// <summary>
+    /// A round LED with its text beside it: green when on, red when out of range, grey when off.
+    /// </summary>
     public class LedControl : Control
     {
         private Color _color = Color.Silver;
@@ -593,21 +693,23 @@ namespace BSTUserControlLib
 
         public bool LedState
         {
-            get => _color == Color.LimeGreen;
-            set => SetColor(value ? Color.LimeGreen : Color.Silver);
+            get { return _color == Color.LimeGreen; }
+            set { SetColor(value ? Color.LimeGreen : Color.Silver); }
         }
 
-        /// <summary>True shows the out-of-range (red) state; false clears it.</summary>
+        /// <summary>
+        /// True shows the out-of-range (red) state; false clears it.
+        /// </summary>
         public bool LedStateOOR
         {
-            get => _color == Color.Red;
-            set => SetColor(value ? Color.Red : LedState ? Color.LimeGreen : Color.Silver);
+            get { return _color == Color.Red; }
+            set { SetColor(value ? Color.Red : LedState ? Color.LimeGreen : Color.Silver); }
         }
 
         public string LedText
         {
-            get => Text;
-            set => Text = value;
+            get { return Text; }
+            set { Text = value; }
         }
 
         public override Size GetPreferredSize(Size proposedSize)
@@ -653,7 +755,9 @@ namespace BSTUserControlLib
     {
     }
 
-    /// <summary>FIFO settings laid out in rows of tlbFIFOSettings, with the FIFO streaming button last.</summary>
+    /// <summary>
+    /// FIFO settings laid out in rows of tlbFIFOSettings, with the FIFO streaming button last.
+    /// </summary>
     public class UserControlBMPFIFO : UserControl
     {
         public CheckBox chkSensorTimeFIFOEnabled = new CheckBox { Text = "Enabled", AutoSize = true };
@@ -675,7 +779,9 @@ namespace BSTUserControlLib
             Controls.Add(tlbFIFOSettings);
         }
 
-        /// <summary>Takes the controls of one row out of the table (they are kept) and moves the rows below it up.</summary>
+        /// <summary>
+        /// Takes the controls of one row out of the table (they are kept) and moves the rows below it up.
+        /// </summary>
         public void RemoveRow(TableLayoutPanel table, int row)
         {
             foreach (Control control in table.Controls.Cast<Control>().ToList())

@@ -9,7 +9,9 @@ namespace Syncfusion.Drawing
         Vertical,
     }
 
-    /// <summary>A solid colour, or a gradient from BackColor to GradientColor.</summary>
+    /// <summary>
+    /// A solid colour, or a gradient from BackColor to GradientColor.
+    /// </summary>
     public class BrushInfo
     {
         public BrushInfo(Color color)

@@ -17,32 +17,39 @@ namespace Syncfusion.Windows.Forms.Tools.XPMenus
 
         public string Text
         {
-            get => MenuItem.Text;
-            set => MenuItem.Text = value;
+            get { return MenuItem.Text; }
+            set { MenuItem.Text = value; }
         }
 
         public bool Checked
         {
-            get => MenuItem.Checked;
-            set => MenuItem.Checked = value;
+            get { return MenuItem.Checked; }
+            set { MenuItem.Checked = value; }
         }
 
         public bool Enabled
         {
-            get => MenuItem.Enabled;
-            set => MenuItem.Enabled = value;
+            get { return MenuItem.Enabled; }
+            set { MenuItem.Enabled = value; }
         }
 
-        /// <summary>The menu item that shows this bar item (for the controls that host it).</summary>
+        /// <summary>
+        /// The menu item that shows this bar item (for the controls that host it).
+        /// </summary>
         public ToolStripMenuItem MenuItem { get; } = new ToolStripMenuItem();
 
         public void PerformClick()
         {
-            Click?.Invoke(this, EventArgs.Empty);
+            if (Click != null)
+            {
+                Click(this, EventArgs.Empty);
+            }
         }
     }
 
-    /// <summary>A bar item with a drop-down list of items.</summary>
+    /// <summary>
+    /// A bar item with a drop-down list of items.
+    /// </summary>
     public class ParentBarItem : BarItem
     {
         public ParentBarItem()
@@ -54,12 +61,14 @@ namespace Syncfusion.Windows.Forms.Tools.XPMenus
 
         public bool Visible
         {
-            get => MenuItem.Available;
-            set => MenuItem.Visible = value;
+            get { return MenuItem.Available; }
+            set { MenuItem.Visible = value; }
         }
     }
 
-    /// <summary>The items of a ParentBarItem; kept in step with its drop-down menu.</summary>
+    /// <summary>
+    /// The items of a ParentBarItem; kept in step with its drop-down menu.
+    /// </summary>
     public class BarItemCollection : Collection<BarItem>
     {
         private readonly ToolStripItemCollection _menu;

@@ -10,11 +10,9 @@ namespace Syncfusion.Windows.Forms.Tools
 {
     public enum DockingStyle
     {
-        Left,
         Right,
         Top,
         Bottom,
-        Fill,
     }
 
     public class DockingManager : Component
@@ -28,7 +26,9 @@ namespace Syncfusion.Windows.Forms.Tools
             container.Add(this);
         }
 
-        /// <summary>Height of the tab strip above docked panels; panels dock without tabs here.</summary>
+        /// <summary>
+        /// Height of the tab strip above docked panels; panels dock without tabs here.
+        /// </summary>
         public int DockTabHeight { get; set; }
 
         public void SetDockVisibility(Control control, bool visible)
@@ -58,7 +58,9 @@ namespace Syncfusion.Windows.Forms.Tools
         }
     }
 
-    /// <summary>A radio button that also raises its check change as CheckChanged.</summary>
+    /// <summary>
+    /// A radio button that also raises its check change as CheckChanged.
+    /// </summary>
     public class RadioButtonAdv : RadioButton
     {
         public event EventHandler CheckChanged;
@@ -66,11 +68,16 @@ namespace Syncfusion.Windows.Forms.Tools
         protected override void OnCheckedChanged(EventArgs e)
         {
             base.OnCheckedChanged(e);
-            CheckChanged?.Invoke(this, e);
+            if (CheckChanged != null)
+            {
+                CheckChanged(this, e);
+            }
         }
     }
 
-    /// <summary>A label painted with a BrushInfo background and an optional border on the chosen sides.</summary>
+    /// <summary>
+    /// A label painted with a BrushInfo background and an optional border on the chosen sides.
+    /// </summary>
     public class GradientLabel : Label
     {
         private BrushInfo _background;
@@ -79,7 +86,7 @@ namespace Syncfusion.Windows.Forms.Tools
 
         public BrushInfo BackgroundColor
         {
-            get => _background;
+            get { return _background; }
             set
             {
                 _background = value;
@@ -90,7 +97,7 @@ namespace Syncfusion.Windows.Forms.Tools
 
         public BorderStyle BorderAppearance
         {
-            get => _border;
+            get { return _border; }
             set
             {
                 _border = value;
@@ -100,7 +107,7 @@ namespace Syncfusion.Windows.Forms.Tools
 
         public Border3DSide BorderSides
         {
-            get => _sides;
+            get { return _sides; }
             set
             {
                 _sides = value;
@@ -111,7 +118,7 @@ namespace Syncfusion.Windows.Forms.Tools
         protected override void OnPaintBackground(PaintEventArgs e)
         {
             base.OnPaintBackground(e);
-            if (_background?.Style == GradientStyle.Vertical && Width > 0 && Height > 0)
+            if (_background != null && _background.Style == GradientStyle.Vertical && Width > 0 && Height > 0)
             {
                 using (LinearGradientBrush brush = new LinearGradientBrush(ClientRectangle, _background.BackColor, _background.GradientColor, LinearGradientMode.Vertical))
                 {
