@@ -183,6 +183,7 @@ namespace BSTProtocol
 
             public static void GeneralStreamingSettings(int n1, int n2, int n3, ESamplingTimeUnit unit, CommandHeaderType header)
             {
+                // The simulated board streams by the sensor settings alone; it keeps none of these.
             }
 
             public static void SensorStreamingSettings(SSensorStreamingSetting setting, CommandHeaderType header, RegisterType registerType, ClearOnWrite clearOnWrite)
