@@ -10,37 +10,34 @@ using BSTBoard;
 namespace BMP482.Tests
 {
     /// <summary>
-    /// Starts the host stand-in on its own UI thread with a simulated chip, opens the real plug-in through ShowUI and
-    /// waits until it has loaded. Message boxes are dismissed and their texts recorded in Messages.
+    /// Opens the host stand-in with a simulated chip on the test run's one UI thread (as the host program has one),
+    /// opens the real plug-in through ShowUI and waits until it has loaded. Message boxes are dismissed and their
+    /// texts recorded in Messages.
     /// </summary>
     public sealed class Session : IDisposable
     {
         public Host.HostForm Host { get; private set; }
         public BMP482 Plugin => Host.Plugin;
         public List<string> Messages { get; } = new List<string>();
-        private readonly Thread _ui;
+        private static readonly Control UiThread = StartUiThread();
+        private static Session _current;
 
         public Session(string chip = "BMP482", double pressurePa = 101325, double temperatureC = 25, Action prepare = null)
         {
             CBoard.Connect(chip, pressurePa, temperatureC);
             prepare?.Invoke();
+            _current = this;
             var opened = new ManualResetEvent(false);
-            _ui = new Thread(() =>
+            UiThread.BeginInvoke((Action)(() =>
             {
                 Host = new Host.HostForm();
-                var timer = new System.Windows.Forms.Timer { Interval = 50 };
-                timer.Tick += (s, e) => DismissMessageBoxes();
-                timer.Start();
                 Host.Shown += (s, e) =>
                 {
                     Host.Open(Path.Combine(Path.GetDirectoryName(new Uri(typeof(BMP482).Assembly.CodeBase).LocalPath), "BMP482.xml"));
                     opened.Set();
                 };
-                Application.Run(Host);
-            });
-            _ui.SetApartmentState(ApartmentState.STA);
-            _ui.IsBackground = true;
-            _ui.Start();
+                Host.Show();
+            }));
             try
             {
                 Assert(opened.WaitOne(60000), "the host did not open the plug-in");
@@ -52,6 +49,29 @@ namespace BMP482.Tests
                 Dispose();
                 throw;
             }
+        }
+
+        /// <summary>
+        /// The UI thread that every session's windows live on; its timer dismisses message boxes.
+        /// </summary>
+        private static Control StartUiThread()
+        {
+            var control = new Control();
+            var ready = new ManualResetEvent(false);
+            var thread = new Thread(() =>
+            {
+                control.CreateControl();
+                var timer = new System.Windows.Forms.Timer { Interval = 50 };
+                timer.Tick += (s, e) => DismissMessageBoxes();
+                timer.Start();
+                ready.Set();
+                Application.Run();
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
+            thread.Start();
+            ready.WaitOne();
+            return control;
         }
 
         /// <summary>Runs an action on the UI thread.</summary>
@@ -84,14 +104,14 @@ namespace BMP482.Tests
             }
         }
 
-        private void DismissMessageBoxes()
+        private static void DismissMessageBoxes()
         {
             foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
             {
                 var text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(form) as string;
-                lock (Messages)
+                lock (_current.Messages)
                 {
-                    Messages.Add(text ?? form.Text);
+                    _current.Messages.Add(text ?? form.Text);
                 }
                 form.Close();
             }
@@ -99,14 +119,14 @@ namespace BMP482.Tests
 
         public void Dispose()
         {
-            try
+            UiThread.BeginInvoke((Action)(() =>
             {
-                Ui(() => Host.Close());
-            }
-            catch (Exception e) when (e is ObjectDisposedException || e is InvalidOperationException)
-            {
-            }
-            _ui.Join(30000);
+                if (Host != null)
+                {
+                    Host.Close();
+                }
+            }));
+            SpinWait.SpinUntil(() => Host == null || Host.IsDisposed, 30000);
         }
     }
 }
