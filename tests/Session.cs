@@ -24,23 +24,17 @@ namespace BMP482.Tests
 
         public Session(string chip = "BMP482", double pressurePa = 101325, double temperatureC = 25, Action prepare = null)
         {
-            CBoard.Connect(chip, pressurePa, temperatureC);
-            prepare?.Invoke();
-            _current = this;
-            var opened = new ManualResetEvent(false);
-            UiThread.BeginInvoke((Action)(() =>
+            Exception failure = Open(chip, pressurePa, temperatureC, prepare);
+            if (failure is InvalidOperationException)
             {
-                Host = new Host.HostForm();
-                Host.Shown += (s, e) =>
-                {
-                    Host.Open(Path.Combine(Path.GetDirectoryName(new Uri(typeof(BMP482).Assembly.CodeBase).LocalPath), "BMP482.xml"));
-                    opened.Set();
-                };
-                Host.Show();
-            }));
+                // Under mono the plug-in's window now and then has no handle yet when its Shown handler posts to it
+                // (BeginInvoke throws); that view is closed and the chip and the view are opened once more.
+                Dispose();
+                failure = Open(chip, pressurePa, temperatureC, prepare);
+            }
             try
             {
-                Assert(opened.WaitOne(60000), "the host did not open the plug-in");
+                Assert(failure == null, "the host did not open the plug-in: " + failure);
                 Until(() => Plugin.UILoad, 60000);
             }
             catch
@@ -49,6 +43,41 @@ namespace BMP482.Tests
                 Dispose();
                 throw;
             }
+        }
+
+        /// <summary>
+        /// Connects the chip and shows the host, which opens the plug-in; returns what stopped it, if anything.
+        /// </summary>
+        private Exception Open(string chip, double pressurePa, double temperatureC, Action prepare)
+        {
+            CBoard.Connect(chip, pressurePa, temperatureC);
+            prepare?.Invoke();
+            _current = this;
+            var opened = new ManualResetEvent(false);
+            Exception failure = null;
+            UiThread.BeginInvoke((Action)(() =>
+            {
+                try
+                {
+                    Host = new Host.HostForm();
+                    Host.Shown += (s, e) =>
+                    {
+                        Host.Open(Path.Combine(Path.GetDirectoryName(new Uri(typeof(BMP482).Assembly.CodeBase).LocalPath), "BMP482.xml"));
+                        opened.Set();
+                    };
+                    Host.Show();
+                }
+                catch (Exception e)
+                {
+                    failure = e;
+                    opened.Set();
+                }
+            }));
+            if (!opened.WaitOne(60000))
+            {
+                return new TimeoutException("no answer in 60 s");
+            }
+            return failure;
         }
 
         /// <summary>
