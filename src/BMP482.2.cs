@@ -648,9 +648,9 @@ namespace BMP482
                     objBMP380Sensor.ObjBAP380.BAP482MMP.NvmRowAddress = i;
                     // The grid holds two rows per NVM row, LSB then MSB, with the row address in
                     // column 0 and the value in column 2. Only when the address read here equals i
-                    // are both rows consumed (row += 2); otherwise one row is skipped, so a
-                    // missing address shifts the rest of the table.
-                    if (Convert.ToByte(_objNvmRegisterView.DataTable.Rows[row][col].ToString(), 16) == i)
+                    // are both rows consumed (row += 2); a row missing from the grid is neither
+                    // consumed nor programmed.
+                    if (row < _objNvmRegisterView.DataTable.Rows.Count && Convert.ToByte(_objNvmRegisterView.DataTable.Rows[row][col].ToString(), 16) == i)
                     {
                         // Grid cells are parsed as hex text; a cell that is not valid hex makes
                         // Convert.ToByte throw and leaves the write loop partway through the 32
@@ -663,11 +663,11 @@ namespace BMP482
                     }
                     else
                     {
-                        row = row + 1;
+                        continue;
                     }
                     // 0x5D then 0xA0 are written to the command register as a pair, once for every
-                    // row index i from 0 to 31, whether or not the grid held data for that row;
-                    // the write sequence depends on this order.
+                    // row index i from 0 to 31 that the grid holds data for; the write sequence
+                    // depends on this order.
                     objBMP380Sensor.ObjBAP380.Write((byte)0x7E, 0x5D);
                     objBMP380Sensor.ObjBAP380.Write((byte)0x7E, 0xA0);
                 }
@@ -691,11 +691,10 @@ namespace BMP482
             {
                 if (Dict != null)
                 {
-                    if (Dict.Count > 0)
+                    if (Dict.ContainsKey(row))
                     {
-                        // Once Dict has any entry, every index 0..31 is looked up directly, so a
-                        // partial read that skipped a row makes this indexer throw
-                        // KeyNotFoundException.
+                        // A row that a partial read or a settings load did not store is left out
+                        // of the grid.
                         List<byte> list = Dict[row];
                         _objNvmRegisterView.UpdateRegisterValues(row, list[0]);
                         _objNvmRegisterView.UpdateRegisterValues(row, list[1]);

@@ -30,7 +30,7 @@ namespace BMP482
 
                 // Needs at least two entries, since index 1 is read below; skipped while a mode
                 // switch is in progress.
-                if(_powerModeValues != null && _powerModeValues.Count > 0 && !_modeSwitch)
+                if(_powerModeValues != null && _powerModeValues.Count > 1 && !_modeSwitch)
                 {
                     objBMP380Sensor.ObjBAP380.BAP482MMP.Odr = (byte)_powerModeValues[0];
                     System.Threading.Thread.CurrentThread.Join(500);

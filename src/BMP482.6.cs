@@ -279,7 +279,6 @@ namespace BMP482
         private void ReadTrimRegisters()
         {
             List<bool> _trimvalue = new List<bool>();
-            var value = 0;
             if (objBMP380Sensor.ObjBAP380.BAP482MMP.TrimValues.Count > 0)
             {
                 objBMP380Sensor.ObjBAP380.BAP482MMP.TrimValues.Clear();
@@ -327,7 +326,7 @@ namespace BMP482
                 ReadUIDValues();
                 // Rows 7 to 20 are 14 rows, which matches the 14 bits taken from row 23. Each
                 // stored entry is the row's LSB, its MSB and its matching bit. If row 23 was not
-                // ready, _trimvalue is empty and indexing into it throws.
+                // ready, _trimvalue is empty and each row is stored with a zero bit.
                 for (byte addr = 7; addr <= 20; addr++)
                 {
                     // The first NVM error ends the loop, so the stored set can be shorter than 14
@@ -340,7 +339,7 @@ namespace BMP482
                         objBMP380Sensor.ObjBAP380.ReadBytes((byte)0x2C, 2, BSTProtocol.EWriteMode.Direct);  //Read the Data from the register.
                         if (objBMP380Sensor.ObjBAP380.BAP482MMP.NvmRdy == true)
                         {
-                            objBMP380Sensor.ObjBAP380.BAP482MMP.TrimValues.Add(addr, new List<byte>() { objBMP380Sensor.ObjBAP380.BAP482MMP.NvmDataLsb, objBMP380Sensor.ObjBAP380.BAP482MMP.NvmDataMsb, Convert.ToByte(_trimvalue[value++]) });
+                            objBMP380Sensor.ObjBAP380.BAP482MMP.TrimValues.Add(addr, new List<byte>() { objBMP380Sensor.ObjBAP380.BAP482MMP.NvmDataLsb, objBMP380Sensor.ObjBAP380.BAP482MMP.NvmDataMsb, Convert.ToByte(_trimvalue.Count > 0 && _trimvalue[addr - 7]) });
 
                         }
                     }
@@ -356,7 +355,6 @@ namespace BMP482
         private void ReadTrimRegistersBMP486()
         {
             List<bool> _trimvalue = new List<bool>();
-            var value = 0;
             if (objBMP380Sensor.ObjBAP380.BAP482MMP.TrimValues.Count > 0)
             {
                 objBMP380Sensor.ObjBAP380.BAP482MMP.TrimValues.Clear();
@@ -406,7 +404,7 @@ namespace BMP482
                         objBMP380Sensor.ObjBAP380.ReadBytes((byte)0x2C, 2, BSTProtocol.EWriteMode.Direct);  //Read the Data from the register.
                         if (objBMP380Sensor.ObjBAP380.BAP482MMP.NvmRdy == true)
                         {
-                            objBMP380Sensor.ObjBAP380.BAP482MMP.TrimValues.Add(addr, new List<byte>() { objBMP380Sensor.ObjBAP380.BAP482MMP.NvmDataLsb, objBMP380Sensor.ObjBAP380.BAP482MMP.NvmDataMsb, Convert.ToByte(_trimvalue[value++]) });
+                            objBMP380Sensor.ObjBAP380.BAP482MMP.TrimValues.Add(addr, new List<byte>() { objBMP380Sensor.ObjBAP380.BAP482MMP.NvmDataLsb, objBMP380Sensor.ObjBAP380.BAP482MMP.NvmDataMsb, Convert.ToByte(_trimvalue.Count > 0 && _trimvalue[addr - 7]) });
 
                         }
                     }
@@ -516,6 +514,12 @@ namespace BMP482
                         }
 
 
+                    }
+                    else
+                    {
+                        // A row that is not ready stops the ID read as an NVM error does, since
+                        // the indices above need every earlier row.
+                        return;
                     }
 
                 }

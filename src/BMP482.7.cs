@@ -711,7 +711,7 @@ namespace BMP482
             // Only the first line is checked against the sensor name. After it, the file must
             // follow the SaveSensorSettings layout line for line, because every later read goes by
             // fixed position.
-            if (!str.Contains(CBoard.SensorName))
+            if (str == null || !str.Contains(CBoard.SensorName))
             {
                 rdFilename.Close();
                 MessageBox.Show("Please select a valid file to load data.", "Development Desktop", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -729,15 +729,14 @@ namespace BMP482
 
             // A register line is "0x" plus a two-digit address, six spaces, then "0x" and two data
             // digits, so Substring(10, 4) is the "0xNN" data field. Convert.ToInt16 with base 16
-            // accepts the "0x" prefix. A shorter line throws from Substring outside the try block,
-            // and the reader is then left unclosed.
+            // accepts the "0x" prefix. A shorter or missing line is refused like a bad value.
             for (int i = 0; i <= 0x7F; i++)
             {
                 str = rdFilename.ReadLine();
-                str = str.Substring(10, 4);
-                str = str.ToString();
                 try
                 {
+                    str = str.Substring(10, 4);
+                    str = str.ToString();
                     iRegValue = Convert.ToInt16(str, 16);
                 }
                 catch (Exception)
@@ -769,10 +768,10 @@ namespace BMP482
                 // the "0xNN" data field of a line such as "0x05      0x3A". Exactly 62 lines are
                 // read, the 31 words that WriteNVMSettings packs.
                 str = rdFilename.ReadLine();
-                str = str.Substring(10, 4);
-                str = str.ToString();
                 try
                 {
+                    str = str.Substring(10, 4);
+                    str = str.ToString();
                     iRegValue = Convert.ToInt16(str, 16);
                 }
                 catch (Exception)
@@ -789,6 +788,7 @@ namespace BMP482
 
         private void SaveSensorSettings(string filename)
         {
+            System.IO.StreamWriter sw = null;
             try
             {
                 string FullPath = "";
@@ -804,7 +804,7 @@ namespace BMP482
                 // CreateText overwrites any existing file. The header and blank line written here
                 // are five lines, but load skips five lines before the data, so check both methods
                 // together if this layout changes.
-                System.IO.StreamWriter sw = System.IO.File.CreateText(filename);
+                sw = System.IO.File.CreateText(filename);
                 sw.WriteLine(CBoard.SensorName + " Development Desktop-Memory Map Register values");
                 sw.WriteLine("Date and time of file saved " + System.DateTime.Now.ToString());
                 sw.WriteLine("Page 0");
@@ -820,12 +820,11 @@ namespace BMP482
                 sw.WriteLine("Address   Data");
 
                 // Each NVM address writes two lines, LSB then MSB, both carrying the same address.
-                // Load counts 62 data lines and ignores the addresses. Dict[i] throws when a key
-                // from 0 to 0x1F is missing; the catch below only logs it, and the file is left
-                // partly written.
+                // Load counts 62 data lines and ignores the addresses. A row that Dict does not
+                // hold is left out.
                 for (byte i = 0; i <= 0x1F; i++)
                 {
-                    if (Dict != null && Dict.Count > 0)
+                    if (Dict != null && Dict.ContainsKey(i))
                     {
                         List<byte> memValues = Dict[i];
                         sw.WriteLine("0x" + string.Format(CultureInfo.InvariantCulture, "{0:X2}", i) + "      0x" + string.Format(CultureInfo.InvariantCulture, "{0:X2}", memValues[0]));
@@ -838,6 +837,11 @@ namespace BMP482
             catch (System.Exception err)
             {
                 BSTTraceLog.WriteLineIf(BSTTraceLog.Sm_TraceLevelSwitch.TraceInfo, "Exception in save sensor settings.\n" + err.Message);
+                if (sw != null)
+                {
+                    sw.Close();
+                }
+                MessageBox.Show("Sensor settings could not be saved.\n" + err.Message, "Development Desktop", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 

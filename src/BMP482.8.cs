@@ -446,15 +446,15 @@ namespace BMP482
 
             if (rdbtnDefaultSamplingRate.Checked)
             {
-                // The byte count passed is AccelCount + StatusRegisterAddress + NoofInterrupts;
-                // for I2C that is 6 + 0x27 (39) + 1 = 46, for SPI 7 + 39 + 1 = 47.
+                // The byte count passed is AccelCount + StatusRegisterCount + NoofInterrupts;
+                // for I2C that is 6 + 1 + 1 = 8, for SPI 7 + 2 + 1 = 10.
                 _samplingTime = CInterfaceSelection.CalculateSensorSamplingTime(interfaceSelected, DataRate,
-                   (byte)(sensorDetails.AccelCount + sensorDetails.StatusRegisterAddress + sensorDetails.NoofInterrupts), (byte)sStreamingPacket.AnalogSwitchState);
+                   (byte)(sensorDetails.AccelCount + sensorDetails.StatusRegisterCount + sensorDetails.NoofInterrupts), (byte)sStreamingPacket.AnalogSwitchState);
             }
             else
             {
                 _samplingTime = CInterfaceSelection.CalculateSensorSamplingTime(interfaceSelected, txtDefaultSamplingRate.DoubleValue,
-                   (byte)(sensorDetails.AccelCount + sensorDetails.StatusRegisterAddress + sensorDetails.NoofInterrupts), (byte)sStreamingPacket.AnalogSwitchState);
+                   (byte)(sensorDetails.AccelCount + sensorDetails.StatusRegisterCount + sensorDetails.NoofInterrupts), (byte)sStreamingPacket.AnalogSwitchState);
             }
 
             // Only microsecond and millisecond units are copied; any other unit leaves

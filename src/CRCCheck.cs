@@ -86,6 +86,8 @@ namespace BMP482
             else
                 maxRowAddress = (byte)27; //CRC values are from row address 0 to 27
 
+            // Each calculation starts from an empty list, so a second call reads the rows afresh.
+            crcCheck.Clear();
             if (_objBMP482.objBMP380Sensor.ObjBAP380.BAP482MMP.NvmRdy)
             {
                 for (byte rows = 0; rows <= maxRowAddress; rows++)

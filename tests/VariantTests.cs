@@ -1,14 +1,17 @@
 using System;
 using System.Drawing;
+using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using BSTBoard;
+using BSTMVDLLInterface;
 using Xunit;
 
 namespace BMP482.Tests
 {
     /// <summary>The BMP58x/BMP585 and BMP486 variants: their view, settings, streaming, dial, sea-level calibration,
-    /// self test, interrupts, pressure range, trim rows and CRC.</summary>
+    /// self test, interrupts, pressure range, trim rows, CRC and settings load.</summary>
     public class VariantTests
     {
         [Fact]
@@ -191,7 +194,7 @@ namespace BMP482.Tests
         }
 
         [Fact]
-        public void Bmp486RangeTrimAndCrc()
+        public void Bmp486RangeTrimCrcAndSettingsLoad()
         {
             using (var s = new Session("BMP486", 95000))
             {
@@ -204,6 +207,29 @@ namespace BMP482.Tests
                 CRCCheck crc = s.Field<CRCCheck>("_objCrcCheck");
                 Assert.Equal(CBoard.Nvm[31].ToString(), s.Ui(() => Get<TextBox>(crc, "txtCRCStored").Text));
                 Assert.Equal(CBoard.Nvm[31].ToString(), s.Ui(() => Get<TextBox>(crc, "txtCRCCalculated").Text));
+                s.Ui(() => crc.CRCCalculated());
+                Assert.Equal(CBoard.Nvm[31].ToString(), s.Ui(() => Get<TextBox>(crc, "txtCRCCalculated").Text));
+
+                // A settings file with NVM rows 0-30, loaded while the plug-in holds no NVM read (BMP486 reads none at
+                // start): the rows are programmed, the CRC row 31 is left as it is.
+                string file = Path.GetTempFileName();
+                try
+                {
+                    ushort crcRow = CBoard.Nvm[31];
+                    s.Ui(() => ((IMVDLLPlugin)s.Plugin).SaveSensorSettings(file));
+                    string[] lines = File.ReadAllLines(file);
+                    string[] nvm = Enumerable.Range(0, 31).SelectMany(r => new[] { CBoard.Nvm[r] & 0xFF, CBoard.Nvm[r] >> 8 }.Select(b => "0x" + r.ToString("X2") + "      0x" + b.ToString("X2"))).ToArray();
+                    int lsb3 = (CBoard.Nvm[3] & 0xFF) ^ 1;
+                    nvm[6] = "0x03      0x" + lsb3.ToString("X2");
+                    File.WriteAllLines(file, lines.Take(lines.Length - 1).Concat(nvm).Concat(new[] { "END" }));
+                    s.Ui(() => ((IMVDLLPlugin)s.Plugin).LoadSensorSettings(file));
+                    Assert.Equal(lsb3, CBoard.Nvm[3] & 0xFF);
+                    Assert.Equal(crcRow, CBoard.Nvm[31]);
+                }
+                finally
+                {
+                    File.Delete(file);
+                }
 
                 Select(s, "cmbPowerMode", 2);
                 s.Ui(() => s.Host.StartButton.PerformClick());
