@@ -164,23 +164,19 @@ namespace BMP482
         private double altitudeinMeterCalibration;
         #endregion
 
-        #region FEATURE 3668 - Dictionary Declaration for O/S and mode
+        #region Dictionary Declaration for O/S and mode
         private Dictionary<int, Dictionary<int, int>> _dictFreeRunningMode;
         private Dictionary<int, Dictionary<int, int>> _dictForceMode;
         private List<Dictionary<int, Dictionary<int, int>>> _configurationList;
         #endregion
 
-        #region FEATURE 3739
         private double altitudeinMeter;
-        #endregion
 
-        #region CNCFIVE-1586
         /// <summary>
         /// Maps the ODR selection index to a rate in Hz. The table starts at index 1, so index 0
         /// has no entry.
         /// </summary>
         private Dictionary<int, double> _dictODRValues = new Dictionary<int, double>() { { 1, .12 }, { 2, .23 }, { 3, .47 }, { 4, .94 }, { 5, 1.88 }, { 6, 3.75 }, { 7, 7.5 }, { 8, 15.0 }, { 9, 30.0 }, { 10, 60.0 }, { 11, 120.0 }, { 12, 240.0 } };
-        #endregion
 
         private Interrupts _objInterrupts = null;
         private InterruptView _objInterruptView = null;
@@ -192,7 +188,7 @@ namespace BMP482
         /// </summary>
         private bool _modeSwitch = false;
 
-        #region CNCTS-4103 - BMP580 & BMP585
+        #region BMP580 & BMP585
         /// <summary>
         /// BMP58x ODR index to rate in Hz. The rate falls as the index rises, from 0 = 240 Hz to 31
         /// = 0.125 Hz.
@@ -241,10 +237,8 @@ namespace BMP482
         private short _ringbufferduration = 3600;
         #endregion
 
-        #region CNCTW-100
         private CInterfaceSelection.SensorSamplingTime _samplingTime = default(CInterfaceSelection.SensorSamplingTime);
         private bool isUpdatePlotterScaleRequired = true;
-        #endregion
 
         private InterfaceSelection _objInterfaceSelection;
 
@@ -355,22 +349,15 @@ namespace BMP482
         public byte SeaLevelPressureUnit { get; set; }
         public byte AbsolutePressureUnit { get; set; }
 
-        #region CNCFIVE-1433
         private byte[] _nvmmemoryMapValues = new byte[62];
-        #endregion
 
-        #region CNCFIVE-1586
         public byte Mode { get; set; }
 
         public bool UILoad { get; set; }
 
-        #endregion CNCFIVE-1586
 
-        #region CNCFIVE-1445
         public ReadPressureSensorConfig sensorConfiguration { get; set; }
-        #endregion
 
-        #region CNCFIVE-1588
         public bool ExportRegVisibility
         {
             get
@@ -382,25 +369,18 @@ namespace BMP482
                 this.btnExportRegisters.Visible = value;
             }
         }
-        #endregion CNCFIVE-1588
-        #region CNCFIVE-1775
         public ESensorInterface GetSensorInterface()
         {
             ESensorInterface value = objBMP380Sensor.SensorInterface;
             return value;
         }
-        #endregion
-        #region CNCFIVE-1586
 
         public bool SensorInfoVisibility { get; set; }
 
-        #endregion CNCFIVE-1586
 
         public bool BinaryViewReset { get; set; }
 
-        #region CNCFIVE-1810
         public bool CRCVisibility { get; set; }
-        #endregion
 
         public short DelayForPowerDown
         {
@@ -641,7 +621,6 @@ namespace BMP482
             }
         }
 
-        #region CNCFIVE-1445
         /// <summary>
         /// This method invokes the pressurexmlconfig class to get required properties
         /// </summary>
@@ -653,7 +632,6 @@ namespace BMP482
             this.CRCVisibility = ((XMLConfigLib.ReadConfiguredData)sensorConfiguration).GetConfiguredPressureData().CRCVisbility;
 
         }
-        #endregion
         #region  Initialization and Declaration
 
         /// <summary>

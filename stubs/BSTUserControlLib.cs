@@ -504,7 +504,7 @@ namespace BSTUserControlLib
 
     /// <summary>
     /// Sea-level calibration panel: either the reference sea-level pressure or the reference altitude is entered
-    /// (rdbtnRefseapressure picks which); the owner does the arithmetic. The location search part has no job here.
+    /// (rdbtnRefseapressure picks which); the owner does the arithmetic. Nothing here fills the location search list.
     /// </summary>
     public class Calibration : UserControl
     {

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace BMP482.Tests
 {
-    /// <summary>Job 1: the host opens the plug-in, which reads the chip and shows what it holds.</summary>
+    /// <summary>The host opens the plug-in, which reads the chip and shows what it holds.</summary>
     public class OpenViewTests
     {
         [Fact]

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace BMP482.Tests
 {
-    /// <summary>Jobs 2-6, 14 and 18 on the BMP482: settings, streaming, one sample, units, plotter modes, data export, panels.</summary>
+    /// <summary>The BMP482 view: settings, streaming, one sample, units, plotter modes, data export, panels.</summary>
     public class SettingsAndStreamingTests
     {
         [Fact]

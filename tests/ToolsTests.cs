@@ -15,7 +15,7 @@ using Xunit;
 
 namespace BMP482.Tests
 {
-    /// <summary>Jobs 9-13, 15-17, 20, 21: the register, NVM and trim tools, resets, settings files, interface, closing.</summary>
+    /// <summary>The register, NVM and trim tools, resets, settings files, interface, closing.</summary>
     public class ToolsTests
     {
         [Fact]
