@@ -145,12 +145,12 @@ namespace BMP482
             m_ctrlAddressList.DoubleClick += new EventHandler(CtrlAddressList_DoubleClick);
             m_ctrlAddressList.Leave += new EventHandler(CtrlAddressList_Leave);
 
-            // The default of 1013.25 is shown in hPa, which matches refSealLevelPressureUnit = 0
+            // The default of 1013.25 is shown in hPa, which matches refSeaLevelPressureUnit = 0
             // set below. The stored unit members are filled from DEFAULT_SEA_LEVEL_PRESSURE, given
             // in Pa.
             _objCalibration.userControlCalibration.txtReferenceSeaLevelPressure.DoubleValue = 1013.25f;
             SeaLevelPressureUnitConversion(DEFAULT_SEA_LEVEL_PRESSURE);
-            refSealLevelPressureUnit = 0;
+            refSeaLevelPressureUnit = 0;
             refAltitudeUnit = 0;
             float altitude;
 
@@ -194,7 +194,7 @@ namespace BMP482
                 float refPressure = (float)_objCalibration.userControlCalibration.txtReferenceSeaLevelPressure.DoubleValue;
 
                 //Converting sea level pressure to Pascal
-                switch (refSealLevelPressureUnit)
+                switch (refSeaLevelPressureUnit)
                 {
                     case 0: refPressure *= 100.0f; break;//hPa to Pa
                     // Dividing by ONETORR mmHg per Pa turns mmHg into Pa. Example: 760 mmHg gives
@@ -254,19 +254,19 @@ namespace BMP482
             double seaLevelPressure = 0;
             // The previous unit is saved before it is overwritten, so the code below runs only on
             // a real unit change.
-            byte lastRefSealLevelPressureUnit = refSealLevelPressureUnit;
+            byte lastRefSeaLevelPressureUnit = refSeaLevelPressureUnit;
             // The unit is recorded even when the text box is empty and the method returns early.
-            // This keeps refSealLevelPressureUnit in step with the combo box.
-            refSealLevelPressureUnit = (byte)_objCalibration.userControlCalibration.cmbReferenceSeaLevelPressure.SelectedIndex;
+            // This keeps refSeaLevelPressureUnit in step with the combo box.
+            refSeaLevelPressureUnit = (byte)_objCalibration.userControlCalibration.cmbReferenceSeaLevelPressure.SelectedIndex;
             string txtpressure = _objCalibration.userControlCalibration.txtReferenceSeaLevelPressure.Text.Trim();
 
             if (txtpressure.Length == 0)
             {
                 return;
             }
-            if (lastRefSealLevelPressureUnit != refSealLevelPressureUnit)
+            if (lastRefSeaLevelPressureUnit != refSeaLevelPressureUnit)
             {
-                switch (refSealLevelPressureUnit)
+                switch (refSeaLevelPressureUnit)
                 {
                     case 0://hpa
                         // Takes the value from the stored members rather than converting the
@@ -416,8 +416,8 @@ namespace BMP482
             dataOne = dataTwo;
             dataTwo = AltitudeValueForSelectedUnit((float)dataTwo);
 
-            dAltitueInMeter = Math.Round(dataOne, 2); ;
-            altitudeinMeterCalibration = dAltitueInMeter;
+            dAltitudeInMeter = Math.Round(dataOne, 2); ;
+            altitudeinMeterCalibration = dAltitudeInMeter;
 
             _objCalibration.userControlCalibration.txtReferenceAltitude.DoubleValue = Math.Round(dataTwo, 2);
 

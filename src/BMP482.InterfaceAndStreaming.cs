@@ -77,7 +77,7 @@ namespace BMP482
             }
             if (_objGain != null)
             {
-                _objGain.ButtonDisable(!disabled);
+                _objGain.ButtonsState(!disabled);
             }
         }
 
@@ -118,12 +118,12 @@ namespace BMP482
         /// </summary>
         private void ConfigSensorInterface()
         {
-            SPISettings spiAccel = sensorConfiguration.GetCommSettings().SPISettings;
+            SPISettings spiSettings = sensorConfiguration.GetCommSettings().SPISettings;
 
             ////SPI Setting initialization
-            CInterfaceSelection.SPILength = (ESPILength)(byte)Convert.ToUInt16(spiAccel.SelectedSPILength);
-            CInterfaceSelection.SPISPEED = (ESPISpeed)(byte)Convert.ToUInt16(spiAccel.SelectedSPICSpeed);
-            CInterfaceSelection.SPIMODE = (ESPIMode)(byte)Convert.ToUInt16(spiAccel.SelectedSPIMode);
+            CInterfaceSelection.SPILength = (ESPILength)(byte)Convert.ToUInt16(spiSettings.SelectedSPILength);
+            CInterfaceSelection.SPISPEED = (ESPISpeed)(byte)Convert.ToUInt16(spiSettings.SelectedSPICSpeed);
+            CInterfaceSelection.SPIMODE = (ESPIMode)(byte)Convert.ToUInt16(spiSettings.SelectedSPIMode);
 
             //I2C Setting initialization
             CInterfaceSelection.I2CSPEED = (EI2CSpeed)(byte)Convert.ToUInt16(sensorConfiguration.GetCommSettings().I2CSettings.SelectedI2CSpeed);
@@ -153,13 +153,13 @@ namespace BMP482
         /// </summary>
         private void ConfigurePressureSensorInterface()
         {
-            AsicConfiguredData asiccinfo = sensorConfiguration.GetConfiguredPressureData();
+            AsicConfiguredData asicinfo = sensorConfiguration.GetConfiguredPressureData();
 
             // Only the first SPI configuration and its first chip select are used; an empty list
             // throws.
-            objBMP380Sensor.ObjBAP380.ChipSelect = this.PopulateChipSelect(asiccinfo.SPIConfigList[0].ChipSelect[0].PinType, asiccinfo.SPIConfigList[0].ChipSelect[0].MultiIOPinNo);
+            objBMP380Sensor.ObjBAP380.ChipSelect = this.PopulateChipSelect(asicinfo.SPIConfigList[0].ChipSelect[0].PinType, asicinfo.SPIConfigList[0].ChipSelect[0].MultiIOPinNo);
             objBMP380Sensor.ObjBAP380.ProtocolSelect = MultioIOMASKS.None;
-            if (asiccinfo.SPIConfigList[0].ChipSelect[0].MultiIOPinstate == true)
+            if (asicinfo.SPIConfigList[0].ChipSelect[0].MultiIOPinstate == true)
             {
                 objBMP380Sensor.ObjBAP380.AnalogSwitchState = EONOFF.On;
             }
@@ -168,7 +168,7 @@ namespace BMP482
                 objBMP380Sensor.ObjBAP380.AnalogSwitchState = EONOFF.Off;
             }
             // LoadAddress is parsed as hexadecimal, for example "76" gives 0x76.
-            objBMP380Sensor.ObjBAP380.DeviceAddress = Convert.ToUInt16(asiccinfo.objI2CDetails.LoadAddress, 16);
+            objBMP380Sensor.ObjBAP380.DeviceAddress = Convert.ToUInt16(asicinfo.objI2CDetails.LoadAddress, 16);
         }
 
         /// <summary>
@@ -233,7 +233,7 @@ namespace BMP482
         /// <summary>
         /// Event Handler to unsubscribe Memory Map Events
         /// </summary>
-        private void UnsubsribeMemoryMapEvents()
+        private void UnsubscribeMemoryMapEvents()
         {
             BMP482MMP.ASICPropertyUpdateEvent -= new BSTAsics.BMP482MMP.AsicProperty(BMP482MMPASICPropertyUpdateEvent);
             BMP482MMP.BinaryViewUpdateEvent -= new BSTAsics.BMP482MMP.BinaryViewUpdate(BMP482MMP_BinaryViewUpdateEvent);
@@ -305,7 +305,7 @@ namespace BMP482
                     components.Dispose();//Dispose the components which are not needed once the TestMasterView UI is closed
                     // Memory-map events are removed before the sensor is disposed so no handler
                     // runs on a disposed view.
-                    this.UnsubsribeMemoryMapEvents();
+                    this.UnsubscribeMemoryMapEvents();
                     this.UnSubscribeBMP580MemoryMapEvents();
 
                     //Dispose sensor communication
@@ -578,7 +578,7 @@ namespace BMP482
             return previousPacketNumber;
         }
 
-        private void UpdateInterrruptDetails()
+        private void UpdateInterruptDetails()
         {
             _objInterrupts.UpdateLEDControls(objBMP380Sensor.ObjBAP380.PressureStreaming.DataReadyInterrupt, objBMP380Sensor.ObjBAP380.PressureStreaming.FifoFullInterrupt,
                 objBMP380Sensor.ObjBAP380.PressureStreaming.FifoThresholdInterrupt, objBMP380Sensor.ObjBAP380.PressureStreaming.PressureOutOfRangeInterrupt,
@@ -613,7 +613,7 @@ namespace BMP482
             // open.
             if (_objInterrupts != null && _bmp580Enabled)
             {
-                UpdateInterrruptDetails();
+                UpdateInterruptDetails();
             }
         }
 

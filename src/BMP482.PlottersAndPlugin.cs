@@ -206,7 +206,7 @@ namespace BMP482
             }
         }
 
-        private void ManamoeterFunctionality()
+        private void ManometerFunctionality()
         {
             byte PressureIndex = (byte)cmbAbsolutePressure.SelectedIndex;
             pressureToolStripMenuItem.Text = "Pressure";
@@ -243,7 +243,7 @@ namespace BMP482
 
         private void AltimeterFunctionality()
         {
-            byte PressureIndex = (byte)cmbAbsoluteAltitude.SelectedIndex;
+            byte AltitudeIndex = (byte)cmbAbsoluteAltitude.SelectedIndex;
             pressureToolStripMenuItem.Text = "Altitude";
             string name = "Altitude - ";
             _pressureAxis.Clear();
@@ -264,7 +264,7 @@ namespace BMP482
             }
             
 
-            switch (PressureIndex)
+            switch (AltitudeIndex)
             {
                 case 0:
                     objPressurePlotter.SelectedUnit(_altimeterUnits[0]);
@@ -294,7 +294,7 @@ namespace BMP482
             if (_manometerMode.Checked == true)
             {
                 Mode = 2;
-                ManamoeterFunctionality();
+                ManometerFunctionality();
             }
             // The scale is rebuilt after Mode changes so it centres on the value in the new mode.
             UpdatePressurePlotter();
@@ -371,7 +371,7 @@ namespace BMP482
         {
             objPressurePlotter.UnitChangedEvent += ObjPressurePlotter_UnitChangedEvent;
             objTemperaturePlotter.UnitChangedEvent += ObjTemperaturePlotter_UnitChangedEvent;
-            objTemperaturePlotter.UnitNames(_temparatureUnits);
+            objTemperaturePlotter.UnitNames(_temperatureUnits);
             objTemperaturePlotter.Reset.Click += ResetTemperaturePlotter_Click;
             objPressurePlotter.Reset.Click += ResetPressurePlotter_Click;
         }
@@ -384,7 +384,7 @@ namespace BMP482
             //Load Pressure plotter settings
             PressurePlotterLoadSettings();
 
-            TemeperaturePlotterInit();
+            TemperaturePlotterInit();
 
             TemperaturePlotterLoadSettings();
         }    
@@ -435,7 +435,7 @@ namespace BMP482
             }
         }
 
-        private void TemeperaturePlotterInit()
+        private void TemperaturePlotterInit()
         {
             objTemperaturePlotter.AxisBarItemVisibility = false;
             objTemperaturePlotter.Axisname = "Temperature - ";
@@ -443,13 +443,13 @@ namespace BMP482
             objTemperaturePlotter.ResetBarITemtoolTip = "Resets the Temperature plotter to its initial configuration";
             objTemperaturePlotter.ColorBarITemtoolTip = "To configure the color of Temperature data";
             objTemperaturePlotter.AxesZoomBarITemtoolTip = "Zoom in / out the Temperature data to control the speed of plotting";
-            objTemperaturePlotter.SelectedUnit(_temparatureUnits[0]);
+            objTemperaturePlotter.SelectedUnit(_temperatureUnits[0]);
         }
 
         private void TemperaturePlotterLoadSettings()
         {
-            objTemperaturePlotter.AxesNames(_temparatureAxis);
-            objTemperaturePlotter.AxisColor(_temparatureAxis[0], 1);
+            objTemperaturePlotter.AxesNames(_temperatureAxis);
+            objTemperaturePlotter.AxisColor(_temperatureAxis[0], 1);
             objTemperaturePlotter.SetYAxisRange(0, 40, 1);
             objTemperaturePlotter.EnableXAxistoTimeFormat = true;
             objTemperaturePlotter.SetXAxisRange(DateTime.Now.ToOADate(), 5.79282423132099E-05);
@@ -546,15 +546,15 @@ namespace BMP482
 
         private void ObjTemperaturePlotter_UnitChangedEvent(String unit)
         {
-            if (_temparatureUnits[0] == unit)
+            if (_temperatureUnits[0] == unit)
             {
                 cmbAbsoluteTemperature.SelectedIndex = 0;
             }
-            else if (_temparatureUnits[1] == unit)
+            else if (_temperatureUnits[1] == unit)
             {
                 cmbAbsoluteTemperature.SelectedIndex = 1;
             }
-            else if (_temparatureUnits[2] == unit)
+            else if (_temperatureUnits[2] == unit)
             {
                 cmbAbsoluteTemperature.SelectedIndex = 2;
             }
@@ -820,13 +820,13 @@ namespace BMP482
                 sw.WriteLine("Address   Data");
 
                 // Each NVM address writes two lines, LSB then MSB, both carrying the same address.
-                // Load counts 62 data lines and ignores the addresses. A row that Dict does not
+                // Load counts 62 data lines and ignores the addresses. A row that _nvmRowValues does not
                 // hold is left out.
                 for (byte i = 0; i <= 0x1F; i++)
                 {
-                    if (Dict != null && Dict.ContainsKey(i))
+                    if (_nvmRowValues != null && _nvmRowValues.ContainsKey(i))
                     {
-                        List<byte> memValues = Dict[i];
+                        List<byte> memValues = _nvmRowValues[i];
                         sw.WriteLine("0x" + string.Format(CultureInfo.InvariantCulture, "{0:X2}", i) + "      0x" + string.Format(CultureInfo.InvariantCulture, "{0:X2}", memValues[0]));
                         sw.WriteLine("0x" + string.Format(CultureInfo.InvariantCulture, "{0:X2}", i) + "      0x" + string.Format(CultureInfo.InvariantCulture, "{0:X2}", memValues[1]));
                     }
@@ -869,17 +869,17 @@ namespace BMP482
                 byte Msb = _nvmmemoryMapValues[i + 1];
                 List<byte> values = new List<byte> { Lsb, Msb };
 
-                // If Dict is null, nothing is stored, yet the view is still refreshed and the
+                // If _nvmRowValues is null, nothing is stored, yet the view is still refreshed and the
                 // write event still fires.
-                if (Dict != null)
+                if (_nvmRowValues != null)
                 {
-                    if (Dict.ContainsKey(registerAddress))
+                    if (_nvmRowValues.ContainsKey(registerAddress))
                     {
-                        Dict[registerAddress] = values;
+                        _nvmRowValues[registerAddress] = values;
                     }
                     else
                     {
-                        Dict.Add(registerAddress, values);
+                        _nvmRowValues.Add(registerAddress, values);
                     }
                 }
                 registerAddress = (byte)(registerAddress + 1);

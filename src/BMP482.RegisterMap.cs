@@ -30,12 +30,12 @@ namespace BMP482
         public int waferY { get; set; }
         public int waferid { get; set; }
         public int lotid { get; set; }
-        public byte _odrValue { get; set; } = 0;
+        public byte OdrValue { get; set; } = 0;
         public byte TemperatureUnit { get; set; }
         private void CmbAbsolutePressure_SelectedValueChanged(object sender, EventArgs e)
         {
             byte AbsoluteSelectedIndex = (byte)cmbAbsolutePressure.SelectedIndex;
-            byte tempAbsolutePressureUnit = AbsolutePressureUnit;
+            byte prevAbsolutePressureUnit = AbsolutePressureUnit;
             AbsolutePressureUnit = (byte)cmbAbsolutePressure.SelectedIndex;
             // The plot and dial are refreshed only in mode 2. The current values, the general
             // settings and the header export are updated in every mode.
@@ -52,7 +52,7 @@ namespace BMP482
                 UpdateAnalogDial();
                 // The plotter's unit list and selection are reset only when the index really
                 // changed. Index 0 and 1 map directly, and any other index selects the third unit.
-                if (AbsoluteSelectedIndex != tempAbsolutePressureUnit)
+                if (AbsoluteSelectedIndex != prevAbsolutePressureUnit)
                 {
                     objPressurePlotter.UnitNames(_pressureBMUnits);
                     if (AbsolutePressureUnit == 0)
@@ -77,7 +77,7 @@ namespace BMP482
         private void CmbAbsoluteAltitude_SelectedIndexChanged(object sender, EventArgs e)
         {
             byte AltitudeSelectedIndex = (byte)cmbAbsoluteAltitude.SelectedIndex;
-            byte tempAltitudeUnit = AltitudeUnit;
+            byte prevAltitudeUnit = AltitudeUnit;
             AltitudeUnit = (byte)cmbAbsoluteAltitude.SelectedIndex;
             // Altitude affects the plot and dial only in mode 0. Only indices 0 and 1 choose a
             // plotter unit.
@@ -92,7 +92,7 @@ namespace BMP482
 
                 UpdatePressurePlotter();
                 UpdateAnalogDial();
-                if (AltitudeSelectedIndex != tempAltitudeUnit)
+                if (AltitudeSelectedIndex != prevAltitudeUnit)
                 {
                     objPressurePlotter.UnitNames(_altimeterUnits);
                     switch (AltitudeSelectedIndex)
@@ -456,12 +456,12 @@ namespace BMP482
             UInt16 top1 = 0;
             UInt16 top2 = 0;
             UInt16 top3 = 0;
-            var x = 0;
-            var y = 0;
-            var bits3_2 = 0;
-            var lot = 0;
-            var bits2_0 = 0;
-            var bits7_0 = 0;
+            var row26 = 0;
+            var row26Msb = 0;
+            var row26Bits7_6 = 0;
+            var row27 = 0;
+            var lotLsb = 0;
+            var lotMsb = 0;
             // Rows 25 to 27 are read in ascending order, which the index arithmetic depends on.
             // Each row appends two bytes, so row 25 sits at indices 0-1, row 26 at 2-3 and row 27
             // at 4-5.
@@ -491,9 +491,9 @@ namespace BMP482
                             // The wafer number is the low 5 bits of row 26, so it is always
                             // between 0 and 31.
                             waferid = Convert.ToInt32(((_uidData[3] << 8) | (_uidData[2])) & 31);
-                            x = ((_uidData[3]) << 8) | (_uidData[2]);
-                            bits3_2 = x & 0xC0;
-                            y = (x & 0xFF00) >> 8;
+                            row26 = ((_uidData[3]) << 8) | (_uidData[2]);
+                            row26Bits7_6 = row26 & 0xC0;
+                            row26Msb = (row26 & 0xFF00) >> 8;
                         }
                         if (addr == 27)
                         {
@@ -503,13 +503,13 @@ namespace BMP482
                             // and 27 holding 0x0001, 0x0002 and 0x0003 give 0x000300020001.
                             UInt64 uid = Convert.ToUInt64(((UInt64)top3 << 32) | (UInt32)((top2 << 16) | top1));
                             txtUID.Text = uid.ToString();
-                            lot = (_uidData[5] << 8) | (_uidData[4]);
-                            bits2_0 = lot & 255;
-                            bits7_0 = (lot & 65280) >> 8;
+                            row27 = (_uidData[5] << 8) | (_uidData[4]);
+                            lotLsb = row27 & 255;
+                            lotMsb = (row27 & 65280) >> 8;
                             // The lot number takes its MSB in bits 25..18 and its LSB in bits
                             // 17..10 from row 27. Row 26 adds its high byte in bits 9..2 and bits
                             // 7..6 of its low byte in bits 1..0.
-                            lotid = Convert.ToInt32((bits7_0 << 18) | (bits2_0 << 10) | (y << 2) | (bits3_2 >> 6));
+                            lotid = Convert.ToInt32((lotMsb << 18) | (lotLsb << 10) | (row26Msb << 2) | (row26Bits7_6 >> 6));
 
                         }
 
@@ -535,7 +535,7 @@ namespace BMP482
         }
         private void ReadTrimRegistersBMP580()
         {
-            List<byte> _trimvalue = new List<byte>();
+            List<byte> _uidData = new List<byte>();
             UInt32 top1 = 0, top2 = 0, top3 = 0, top4 = 0;
             // A reset that came in through register access has already restarted the chip. In
             // every other case, a soft reset is issued here and the map is re-read before the NVM
@@ -551,7 +551,7 @@ namespace BMP482
             {
                 // The buffer is cleared for each row, so indices 0 and 1 always hold the current
                 // row's LSB and MSB.
-                _trimvalue.Clear();
+                _uidData.Clear();
                 objBMP380Sensor.ObjBAP380.ReadBytes((byte)0x28, 1, BSTProtocol.EWriteMode.Direct);
                 Thread.CurrentThread.Join(500);
                 // Register 0x28 is refreshed first so the ready and error flags describe the
@@ -569,24 +569,24 @@ namespace BMP482
                         Thread.CurrentThread.Join(500);
                         if (objBMP380Sensor.ObjBAP380.BAP580SHADOWMMP.NvmErr == false)
                         {
-                            _trimvalue.Add(objBMP380Sensor.ObjBAP380.BAP580SHADOWMMP.NvmDataLsb);
-                            _trimvalue.Add(objBMP380Sensor.ObjBAP380.BAP580SHADOWMMP.NvmDataMsb);
+                            _uidData.Add(objBMP380Sensor.ObjBAP380.BAP580SHADOWMMP.NvmDataLsb);
+                            _uidData.Add(objBMP380Sensor.ObjBAP380.BAP580SHADOWMMP.NvmDataMsb);
                             if (addr == 35)
                             {
-                                top1 = Convert.ToUInt32((_trimvalue[1] << 8) | (_trimvalue[0]));
+                                top1 = Convert.ToUInt32((_uidData[1] << 8) | (_uidData[0]));
 
                             }
                             if (addr == 36)
                             {
-                                top2 = Convert.ToUInt32((_trimvalue[1] << 8) | (_trimvalue[0]));
+                                top2 = Convert.ToUInt32((_uidData[1] << 8) | (_uidData[0]));
                             }
                             if (addr == 37)
                             {
-                                top3 = Convert.ToUInt32((_trimvalue[1] << 8) | (_trimvalue[0]));
+                                top3 = Convert.ToUInt32((_uidData[1] << 8) | (_uidData[0]));
                             }
                             if (addr == 38)
                             {
-                                top4 = Convert.ToUInt32((_trimvalue[1] << 8) | (_trimvalue[0]));
+                                top4 = Convert.ToUInt32((_uidData[1] << 8) | (_uidData[0]));
                                 // Builds a 48-bit ID from rows 35 to 38. It takes the low byte of
                                 // row 38 for bits 47..40, row 37 for bits 39..24, row 36 for bits
                                 // 23..8, and the high byte of row 35 for bits 7..0.
@@ -708,7 +708,7 @@ namespace BMP482
                         if (Convert.ToByte(item.Value) == index)
                         {
                             cmbODR.SelectedItem = item;
-                            _odrValue = index;
+                            OdrValue = index;
                             HandleODRComboBox(index);
                             break;
                         }
@@ -782,11 +782,11 @@ namespace BMP482
             // Trig set to 1 with ODR code 0 selects power mode 1, and with any other ODR code it
             // selects mode 2. Any other trig value selects mode 0. This uses the last ODR code
             // that was cached by the ODR event.
-            if (trigValue == 1 && _odrValue == 0)
+            if (trigValue == 1 && OdrValue == 0)
             {
                 _powermode = 1;
             }
-            else if (trigValue == 1 && _odrValue > 0)
+            else if (trigValue == 1 && OdrValue > 0)
             {
                 _powermode = 2;
             }

@@ -582,14 +582,14 @@ namespace BMP482
         /// <returns></returns>
         private string[] GetDataforDataexport()
         {
-            string strHexFormatOneDigit = "{0,2:X2}";
+            string strHexFormatTwoDigits = "{0,2:X2}";
             List<string> exportData = new List<string>();
-            exportData.Add("0x" + ((string.Format(strHexFormatOneDigit, objPressureTempData.TempMSB))));
-            exportData.Add("0x" + ((string.Format(strHexFormatOneDigit, objPressureTempData.TempLSB))));
-            exportData.Add("0x" + ((string.Format(strHexFormatOneDigit, objPressureTempData.TempXLSB))));
-            exportData.Add("0x" + ((string.Format(strHexFormatOneDigit, objPressureTempData.PressureMSB))));
-            exportData.Add("0x" + ((string.Format(strHexFormatOneDigit, objPressureTempData.PressureLSB))));
-            exportData.Add("0x" + ((string.Format(strHexFormatOneDigit, objPressureTempData.PressureXLSB))));
+            exportData.Add("0x" + ((string.Format(strHexFormatTwoDigits, objPressureTempData.TempMSB))));
+            exportData.Add("0x" + ((string.Format(strHexFormatTwoDigits, objPressureTempData.TempLSB))));
+            exportData.Add("0x" + ((string.Format(strHexFormatTwoDigits, objPressureTempData.TempXLSB))));
+            exportData.Add("0x" + ((string.Format(strHexFormatTwoDigits, objPressureTempData.PressureMSB))));
+            exportData.Add("0x" + ((string.Format(strHexFormatTwoDigits, objPressureTempData.PressureLSB))));
+            exportData.Add("0x" + ((string.Format(strHexFormatTwoDigits, objPressureTempData.PressureXLSB))));
             if (!_bmp580Enabled)
             {
                 exportData.Add((objPressureTempData.UnCompensatedPressure).ToString());
@@ -963,17 +963,17 @@ namespace BMP482
                 {
                     case 0:
                         {
-                            objTemperaturePlotter.SelectedUnit(_temparatureUnits[0]);
+                            objTemperaturePlotter.SelectedUnit(_temperatureUnits[0]);
                             break;
                         }
                     case 1:
                         {
-                            objTemperaturePlotter.SelectedUnit(_temparatureUnits[1]);
+                            objTemperaturePlotter.SelectedUnit(_temperatureUnits[1]);
                             break;
                         }
                     case 2:
                         {
-                            objTemperaturePlotter.SelectedUnit(_temparatureUnits[2]);
+                            objTemperaturePlotter.SelectedUnit(_temperatureUnits[2]);
                             break;
                         }
                 }

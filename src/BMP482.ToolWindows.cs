@@ -344,7 +344,7 @@ namespace BMP482
                         _objNvmRegisterView.dataGridView1.Columns[1].Width = _objNvmRegisterView.dataGridView1.Columns[1].Width - 40;
                         _objNvmRegisterView.dataGridView1.Columns[2].Width = _objNvmRegisterView.dataGridView1.Columns[2].Width - 40;
                     }
-                    // The grid is filled from Dict, which holds the last NVM read, before the form
+                    // The grid is filled from _nvmRowValues, which holds the last NVM read, before the form
                     // is first shown.
                     UpdateNvmRegisterView();
                     BeginInvoke(new MethodInvoker(delegate
@@ -655,9 +655,9 @@ namespace BMP482
                         // Grid cells are parsed as hex text; a cell that is not valid hex makes
                         // Convert.ToByte throw and leaves the write loop partway through the 32
                         // rows.
-                        byte datal = Convert.ToByte(_objNvmRegisterView.DataTable.Rows[row][col + 2].ToString(), 16);
+                        byte datalsb = Convert.ToByte(_objNvmRegisterView.DataTable.Rows[row][col + 2].ToString(), 16);
                         byte datamsb = Convert.ToByte(_objNvmRegisterView.DataTable.Rows[row + 1][col + 2].ToString(), 16);
-                        objBMP380Sensor.ObjBAP380.Write((byte)0x2C, datal);
+                        objBMP380Sensor.ObjBAP380.Write((byte)0x2C, datalsb);
                         objBMP380Sensor.ObjBAP380.Write((byte)0x2D, datamsb);
                         row = row + 2;
                     }
@@ -689,13 +689,13 @@ namespace BMP482
             _objNvmRegisterView.ClearGrid();
             for (byte row = 0; row <= 31; row++)
             {
-                if (Dict != null)
+                if (_nvmRowValues != null)
                 {
-                    if (Dict.ContainsKey(row))
+                    if (_nvmRowValues.ContainsKey(row))
                     {
                         // A row that a partial read or a settings load did not store is left out
                         // of the grid.
-                        List<byte> list = Dict[row];
+                        List<byte> list = _nvmRowValues[row];
                         _objNvmRegisterView.UpdateRegisterValues(row, list[0]);
                         _objNvmRegisterView.UpdateRegisterValues(row, list[1]);
                     }
@@ -735,12 +735,12 @@ namespace BMP482
                         List<byte> list = new List<byte>();
                         list.Add(objBMP380Sensor.ObjBAP380.BAP482MMP.NvmDataLsb);
                         list.Add(objBMP380Sensor.ObjBAP380.BAP482MMP.NvmDataMsb);
-                        // The entry is replaced when present, so Dict always holds at most one
+                        // The entry is replaced when present, so _nvmRowValues always holds at most one
                         // LSB/MSB pair per row index 0..31.
-                        if (Dict.ContainsKey(i))
-                            Dict[i] = list;
+                        if (_nvmRowValues.ContainsKey(i))
+                            _nvmRowValues[i] = list;
                         else
-                            Dict.Add(i, list);
+                            _nvmRowValues.Add(i, list);
                     }
                 }
             }
@@ -795,7 +795,7 @@ namespace BMP482
                         if (Convert.ToByte(item.Value) == index)
                         {
                             cmbODR.SelectedItem = item;
-                            _odrValue = index;
+                            OdrValue = index;
                             HandleBMP580ODRComboBox(index);
                             break;
                         }

@@ -126,20 +126,20 @@ namespace BMP482
         private IContainer components = null;
         #endregion
 
-        #region DragElementDecleration
+        #region Measured values and calibration
         public ComboBoxAdv cmbPressureRange;
         private string currentAltitude;
         private string currentAbsolutePressure;
         private string currentSeaLevelPressure;
         private string currentTemperature;
-        private byte refSealLevelPressureUnit = 0;
+        private byte refSeaLevelPressureUnit = 0;
         /// <summary>
         /// The pressure limits 92000..108000 Pa match the barometer dial range of 920..1080 hPa.
         /// </summary>
         private float maximumPressureinPascal = (float)1.08e5;
         private float minimumPressureinPascal = (float).92e5;
         private ListBox m_ctrlAddressList = new ListBox();
-        private double dAltitueInMeter = 0.0;
+        private double dAltitudeInMeter = 0.0;
         private byte refAltitudeUnit = 0;
         private PressureTemperatureCal objPressureTempData = default(PressureTemperatureCal);
 
@@ -225,10 +225,10 @@ namespace BMP482
 
 
         #region PlotterVariables
-        private List<string> _temparatureUnits = new List<string>() { "˚C", "˚F", "K" };
+        private List<string> _temperatureUnits = new List<string>() { "˚C", "˚F", "K" };
         private List<string> _altimeterUnits = new List<string>() { "meter", "feet" };
         private List<string> _pressureBMUnits = new List<string>() { "hPa", "mmHg", "PSI" };
-        private List<string> _temparatureAxis = new List<string>() { "Temperature" };
+        private List<string> _temperatureAxis = new List<string>() { "Temperature" };
         private List<string> _pressureAxis;
         /// <summary>
         /// This plot span is in days: 5.787e-05 days * 86400 s = 5 seconds.
@@ -247,7 +247,7 @@ namespace BMP482
         /// </summary>
         private short _delayForPowerDown = 2300;
 
-        #region PlotterViariable
+        #region PlotterSizes
 
         private Size _plotterSize1;
         private Size _plotterSize2;
@@ -275,7 +275,7 @@ namespace BMP482
 
         private bool _resetFromRegisterAccess = false;
 
-        Dictionary<byte, List<byte>> Dict = new Dictionary<byte, List<byte>>();
+        Dictionary<byte, List<byte>> _nvmRowValues = new Dictionary<byte, List<byte>>();
 
         public bool BMP486Enabled { get; set; }
 
@@ -303,7 +303,7 @@ namespace BMP482
         #endregion
 
         #region Properties
-        public bool SelfTestViewToolStripMenuItem
+        public bool SelfTestMenuItemCheckState
         {
             get
             {
@@ -317,7 +317,7 @@ namespace BMP482
         }
 
 
-        public bool SetGainMenuItem
+        public bool GainMenuItemCheckState
         {
             get
             {
@@ -638,7 +638,7 @@ namespace BMP482
         /// Order matters here: the calibration window gets its close handler first, then the
         /// plotters are set up, then their events are subscribed.
         /// </summary>
-        private void ObjectInitilization()
+        private void ObjectInitialization()
         {
             _objCalibration.FormClosing += new FormClosingEventHandler(Calibration_FormClosing);
             PlotterInit();
@@ -663,7 +663,7 @@ namespace BMP482
         /// <param name="e">EventArgs e</param>
         private void BMP482_Load(object sender, EventArgs e)
         {
-            ObjectInitilization();
+            ObjectInitialization();
             if (BSTTraceLog.Sm_TraceEnableSwitch != null)
                 BSTTraceLog.WriteLineIf(BSTTraceLog.Sm_TraceLevelSwitch.TraceInfo, "BMP482 - Inside Form Load");
             // Cross-thread control access checks are turned off for the whole process, so the
@@ -719,16 +719,16 @@ namespace BMP482
                 // The event is reset so the following wait blocks for up to one second after the
                 // binary view read.
                 _resetEvent.Reset(); // makes all threads calling this handle Wait .
-                byte[] Index_value_packageRevid = objBMP380Sensor.ObjBAP380.Read((byte)enmRegister.BINARY_VIEW1_ADDR_REG);
+                byte[] packageRevisionBuffer = objBMP380Sensor.ObjBAP380.Read((byte)enmRegister.BINARY_VIEW1_ADDR_REG);
                 _resetEvent.WaitOne(1000);
                 // The package revision byte is checked only when exactly 8 bytes come back. If the
                 // read fails, neither variant branch runs, so the window title and sensor name are
                 // left unchanged.
-                if (Index_value_packageRevid != null && Index_value_packageRevid.Length == 8)
+                if (packageRevisionBuffer != null && packageRevisionBuffer.Length == 8)
                 {
                     // Byte 7 holds the package major revision. The value 0b00000100 marks a
                     // BMP486, and any other value is treated as BMP482.
-                    if (Index_value_packageRevid[7] == 0b00000100) // Check PackageMajorRevId for BMP486 device
+                    if (packageRevisionBuffer[7] == 0b00000100) // Check PackageMajorRevId for BMP486 device
                     {
                         BMP486Enabled = true;
                         (objBMP380Sensor.ObjBAP380.BAP482MMP as BAP482).BMP486Enabled = true;

@@ -71,10 +71,10 @@ namespace BMP482
         {
             // Generator polynomial x^16 + x^12 + x^5 + 1. It is processed MSB first, with start
             // value 0xFFFF and no final XOR.
-            ushort crcWidth = 0x1021;
+            ushort crcPolynomial = 0x1021;
             int numBytes = 0;
             uint bitCount = 8;
-            uint dataWordTemp = 0xFFFF;
+            uint crcRegister = 0xFFFF;
             uint ifNotZero_XOR_it_with_02 = 0x0000;
             byte maxRowAddress = 0;
           
@@ -115,26 +115,26 @@ namespace BMP482
             {
                 // Each byte is XORed into the high half of the 16-bit register.
                 ushort sensorData = (ushort)((crcCheck[j]) << 8);
-                dataWordTemp = dataWordTemp ^ sensorData;
+                crcRegister = crcRegister ^ sensorData;
 
                 for (int bitLoop = 0; bitLoop < bitCount; bitLoop++)
                 {
                     // The register is a uint, so the bit shifted out of bit 15 lands in bit 16 and
                     // can be tested.
-                    dataWordTemp = dataWordTemp << 1;
-                    ifNotZero_XOR_it_with_02 = dataWordTemp;
+                    crcRegister = crcRegister << 1;
+                    ifNotZero_XOR_it_with_02 = crcRegister;
                     ifNotZero_XOR_it_with_02 &= 0xffff0000;
                     // A set bit 16 means the top bit was 1 before the shift. Trim back to 16 bits,
                     // then XOR the polynomial. E.g. 0x8000 shifts to 0x10000, is masked to 0x0000,
                     // then becomes 0x1021.
                     if (ifNotZero_XOR_it_with_02 != 0)
                     {
-                        dataWordTemp &= 0x0000ffff;
-                        dataWordTemp = dataWordTemp ^ crcWidth;
+                        crcRegister &= 0x0000ffff;
+                        crcRegister = crcRegister ^ crcPolynomial;
                     }
                 }
             }
-            txtCRCCalculated.Text = Convert.ToString(dataWordTemp);
+            txtCRCCalculated.Text = Convert.ToString(crcRegister);
         }
         #endregion
 

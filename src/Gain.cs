@@ -51,7 +51,7 @@ namespace BMP482
         /// <summary>
         /// true enables both buttons with the blue colour; false disables them and greys them out.
         /// </summary>
-        public void ButtonDisable(bool enable)
+        public void ButtonsState(bool enable)
         {
             btnGainRead.Enabled = enable;
             btnGainWrite.Enabled = enable;
@@ -220,7 +220,7 @@ namespace BMP482
         private void Gain_FormClosing(object sender, FormClosingEventArgs e)
         {
             // This is cleared even when the close is cancelled and the window is only hidden.
-            _objBMP482.SetGainMenuItem = false;
+            _objBMP482.GainMenuItemCheckState = false;
             if (!CloseForm)
             {
                 e.Cancel = true;

@@ -12,7 +12,7 @@ namespace BMP482
     {
         BMP482 _objBMP482;
         double _temperatureValue = 0;
-        double _presureValue = 0;
+        double _pressureValue = 0;
         bool pressureSuccess = false;
         bool temperatureSuccess = false;
         bool _selfTestTrigger = false;
@@ -149,12 +149,12 @@ namespace BMP482
                 // one before 1/4. After 100 passes the starting value, including one left from an
                 // earlier run, weighs 2^-100.
                 _temperatureValue = (_temperatureValue + _objBMP482.objBMP380Sensor.ObjBAP380.PressureStreaming.TemperatureinDegC) / 2;
-                _presureValue = (_presureValue + _objBMP482.objBMP380Sensor.ObjBAP380.PressureStreaming.PressureinPascal) / 2;
+                _pressureValue = (_pressureValue + _objBMP482.objBMP380Sensor.ObjBAP380.PressureStreaming.PressureinPascal) / 2;
             }
             // Pascal to hPa, e.g. 101325 Pa gives 1013.25 hPa.
-            _presureValue = _presureValue * 0.01f;
+            _pressureValue = _pressureValue * 0.01f;
 
-            txtPressure.Text = Convert.ToString(Math.Round(_presureValue, 2));
+            txtPressure.Text = Convert.ToString(Math.Round(_pressureValue, 2));
             txtTemperature.Text = Convert.ToString(Math.Round(_temperatureValue, 2));
 
             if (_temperatureValue > _minTemperature && _temperatureValue < _maxTemperature)
@@ -168,7 +168,7 @@ namespace BMP482
                 temperatureSuccess = false;
             }
 
-            if (_presureValue > _minPressure && _presureValue < _maxPressure)
+            if (_pressureValue > _minPressure && _pressureValue < _maxPressure)
             {
                 ledPressure.LedState = true;
                 pressureSuccess = true;
@@ -188,7 +188,7 @@ namespace BMP482
         {
             // Cleared on every close attempt, even when the close is cancelled and the form is
             // only hidden.
-            _objBMP482.SelfTestViewToolStripMenuItem = false;
+            _objBMP482.SelfTestMenuItemCheckState = false;
             // After a test has run, a user close hides the form instead of disposing it. Shutdown
             // sets CloseForm to close it for real.
             if (CloseForm == false && _selfTestTrigger == true)
