@@ -386,11 +386,9 @@ namespace BMP482
             float pressure;
             double dataOne, dataTwo;
             string errorMessage;
-            double pTemp = 0;
-            pTemp = objBMP380Sensor.ObjBAP380.PressureStreaming.PressureinPascal;
             // Turns the streamed reading from Pa into hPa so it is in the same unit as refPressure
             // after conversion.
-            pressure = Convert.ToSingle(pTemp * 0.01f);
+            pressure = Convert.ToSingle(objBMP380Sensor.ObjBAP380.PressureStreaming.PressureinPascal * 0.01f);
             
             // The box value is still in the unit chosen in the combo box. The range check below
             // must run before the hPa conversion, because it compares against limits in that same
@@ -405,7 +403,7 @@ namespace BMP482
                 return;
             }
 
-            refPressure = (double)ConvertInputPressureTohPa((float)refPressure);
+            refPressure = ConvertInputPressureTohPa(refPressure);
            
             // Barometric formula: altitude in metres = 44330 * (1 - (p / p0)^0.190294), with both
             // pressures in hPa. Example: p = 1000 hPa and p0 = 1013.25 hPa gives about 110.9 m.
@@ -414,9 +412,9 @@ namespace BMP482
             // dataOne keeps the metre value for the stored calibration. dataTwo is converted only
             // for display in the chosen altitude unit.
             dataOne = dataTwo;
-            dataTwo = AltitudeValueForSelectedUnit((float)dataTwo);
+            dataTwo = AltitudeValueForSelectedUnit(dataTwo);
 
-            dAltitudeInMeter = Math.Round(dataOne, 2); ;
+            dAltitudeInMeter = Math.Round(dataOne, 2);
             altitudeinMeterCalibration = dAltitudeInMeter;
 
             _objCalibration.userControlCalibration.txtReferenceAltitude.DoubleValue = Math.Round(dataTwo, 2);
@@ -566,7 +564,7 @@ namespace BMP482
             Thread.CurrentThread.Join(100);
             if (_bmp580Enabled == true)
             {
-                objBMP380Sensor.ObjBAP380.Write(0x14, (byte)0x3B);
+                objBMP380Sensor.ObjBAP380.Write(0x14, 0x3B);
                 Thread.CurrentThread.Join(100);
             }
         }

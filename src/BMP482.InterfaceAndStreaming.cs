@@ -135,8 +135,7 @@ namespace BMP482
         /// </summary>
         private void SetBoardPowerDetails()
         {
-            PowerDetails supplyDetails;
-            supplyDetails = sensorConfiguration.GetBoardPowerDetails();
+            PowerDetails supplyDetails = sensorConfiguration.GetBoardPowerDetails();
 
             // Limits are set before SetVDDVDDIO so the requested voltages are checked against this
             // board's range.
@@ -361,21 +360,20 @@ namespace BMP482
             // unchanged.
             if (this.rdbtnDefaultSamplingRate.Checked)
             {
-                this.txtDefaultSamplingRate.Text = textSamplingTime; ;
+                this.txtDefaultSamplingRate.Text = textSamplingTime;
             }
         }
 
         public void HandleBMP580ODRComboBox(byte index)
         {
-            string textSamplingTime = string.Empty;
             // The index must be a key of _dictBMP580ODRValues, otherwise a KeyNotFoundException is
             // thrown.
             DataRate = _dictBMP580ODRValues[index];
-            textSamplingTime = _dictBMP580ODRValues[index].ToString();
+            string textSamplingTime = _dictBMP580ODRValues[index].ToString();
                 
             if (rdbtnDefaultSamplingRate.Checked)
             {
-                txtDefaultSamplingRate.Text = textSamplingTime; ;
+                txtDefaultSamplingRate.Text = textSamplingTime;
             }
         }
         /// <summary>

@@ -174,11 +174,10 @@ namespace BMP482
         {
             byte PressureIndex = (byte)cmbSeaLevelPressure.SelectedIndex;
             pressureToolStripMenuItem.Text = "Pressure";
-            string name = "Pressure At Sea Level - ";
             _pressureAxis.Clear();
             _pressureAxis.Add("Barometer");
             objPressurePlotter.AxesNames(_pressureAxis);
-            objPressurePlotter.Axisname = name;
+            objPressurePlotter.Axisname = "Pressure At Sea Level - ";
             objPressurePlotter.UnitNames(_pressureBMUnits);
             if(objPressurePlotter.ColorUpdateCheck == true)
             {
@@ -210,12 +209,11 @@ namespace BMP482
         {
             byte PressureIndex = (byte)cmbAbsolutePressure.SelectedIndex;
             pressureToolStripMenuItem.Text = "Pressure";
-            string name = "Absolute Pressure - ";
 
             _pressureAxis.Clear();
             _pressureAxis.Add("Manometer");
             objPressurePlotter.AxesNames(_pressureAxis);
-            objPressurePlotter.Axisname = name;
+            objPressurePlotter.Axisname = "Absolute Pressure - ";
             objPressurePlotter.UnitNames(_pressureBMUnits);
             if (objPressurePlotter.ColorUpdateCheck == true)
             {
@@ -245,14 +243,13 @@ namespace BMP482
         {
             byte AltitudeIndex = (byte)cmbAbsoluteAltitude.SelectedIndex;
             pressureToolStripMenuItem.Text = "Altitude";
-            string name = "Altitude - ";
             _pressureAxis.Clear();
             _pressureAxis.Add("Altimeter");
             // The altimeter needs a second axis name because its plotter carries the Interrupt1
             // channel as well.
             _pressureAxis.Add("ss");
             objPressurePlotter.AxesNames(_pressureAxis);
-            objPressurePlotter.Axisname = name;
+            objPressurePlotter.Axisname = "Altitude - ";
             objPressurePlotter.UnitNames(_altimeterUnits);
             if (objPressurePlotter.ColorUpdateCheck == true)
             {
@@ -309,8 +306,7 @@ namespace BMP482
 
         private void UpdateTemperaturePlotter()
         {
-            float temValue = 0;
-            temValue = Convert.ToSingle(objPressureTempData.GetTemperatureForSelectedUnit(objPressureTempData.TemperatureinDegC, TemperatureUnit));
+            float temValue = Convert.ToSingle(objPressureTempData.GetTemperatureForSelectedUnit(objPressureTempData.TemperatureinDegC, TemperatureUnit));
             // A zero reading counts as "no data yet", and the axis is left unchanged. Example: 25
             // degrees with division 5 gives a range from 20 with a span of 10.
             if (temValue != 0)
@@ -699,12 +695,10 @@ namespace BMP482
 
         private void LoadSensorSettings(string filename)
         {
-            string filePath;
             String str;
             int iRegValue = 0;
 
-            filePath = filename;
-            System.IO.StreamReader rdFilename = new System.IO.StreamReader(filePath);
+            System.IO.StreamReader rdFilename = new System.IO.StreamReader(filename);
 
             //read header line
             str = rdFilename.ReadLine();
@@ -736,7 +730,6 @@ namespace BMP482
                 try
                 {
                     str = str.Substring(10, 4);
-                    str = str.ToString();
                     iRegValue = Convert.ToInt16(str, 16);
                 }
                 catch (Exception)
@@ -771,7 +764,6 @@ namespace BMP482
                 try
                 {
                     str = str.Substring(10, 4);
-                    str = str.ToString();
                     iRegValue = Convert.ToInt16(str, 16);
                 }
                 catch (Exception)
@@ -780,7 +772,7 @@ namespace BMP482
                     MessageBox.Show("Register values stored are incorrect. Please load a valid file!", "Development Desktop", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
-                _nvmmemoryMapValues[(byte)i] = (byte)iRegValue;
+                _nvmmemoryMapValues[i] = (byte)iRegValue;
             }
             rdFilename.Close();
             this.WriteNVMSettings();
@@ -791,8 +783,7 @@ namespace BMP482
             System.IO.StreamWriter sw = null;
             try
             {
-                string FullPath = "";
-                FullPath = System.IO.Path.GetFullPath(filename);
+                string FullPath = System.IO.Path.GetFullPath(filename);
                 // A path with no extension gets ".txt" added. The file without an extension is
                 // deleted first.
                 if (!System.IO.Path.HasExtension(FullPath))

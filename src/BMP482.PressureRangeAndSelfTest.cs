@@ -73,8 +73,8 @@ namespace BMP482
             byte odr = (byte)cmbODR.SelectedIndex;
             if (settingsEnabled)
             {
-                objBMP380Sensor.ObjBAP380.BAP580MMP.Osr_p = (byte)1;
-                objBMP380Sensor.ObjBAP380.BAP580MMP.Osr_t = (byte)1;
+                objBMP380Sensor.ObjBAP380.BAP580MMP.Osr_p = 1;
+                objBMP380Sensor.ObjBAP380.BAP580MMP.Osr_t = 1;
                 objBMP380Sensor.ObjBAP380.BAP580MMP.Pressure_en = true;
             }
             // Reads six bytes starting at temperature XLSB with auto-increment, covering both

@@ -34,7 +34,6 @@ namespace BMP482
         public byte TemperatureUnit { get; set; }
         private void CmbAbsolutePressure_SelectedValueChanged(object sender, EventArgs e)
         {
-            byte AbsoluteSelectedIndex = (byte)cmbAbsolutePressure.SelectedIndex;
             byte prevAbsolutePressureUnit = AbsolutePressureUnit;
             AbsolutePressureUnit = (byte)cmbAbsolutePressure.SelectedIndex;
             // The plot and dial are refreshed only in mode 2. The current values, the general
@@ -52,7 +51,7 @@ namespace BMP482
                 UpdateAnalogDial();
                 // The plotter's unit list and selection are reset only when the index really
                 // changed. Index 0 and 1 map directly, and any other index selects the third unit.
-                if (AbsoluteSelectedIndex != prevAbsolutePressureUnit)
+                if (AbsolutePressureUnit != prevAbsolutePressureUnit)
                 {
                     objPressurePlotter.UnitNames(_pressureBMUnits);
                     if (AbsolutePressureUnit == 0)
@@ -76,7 +75,6 @@ namespace BMP482
         }
         private void CmbAbsoluteAltitude_SelectedIndexChanged(object sender, EventArgs e)
         {
-            byte AltitudeSelectedIndex = (byte)cmbAbsoluteAltitude.SelectedIndex;
             byte prevAltitudeUnit = AltitudeUnit;
             AltitudeUnit = (byte)cmbAbsoluteAltitude.SelectedIndex;
             // Altitude affects the plot and dial only in mode 0. Only indices 0 and 1 choose a
@@ -92,10 +90,10 @@ namespace BMP482
 
                 UpdatePressurePlotter();
                 UpdateAnalogDial();
-                if (AltitudeSelectedIndex != prevAltitudeUnit)
+                if (AltitudeUnit != prevAltitudeUnit)
                 {
                     objPressurePlotter.UnitNames(_altimeterUnits);
-                    switch (AltitudeSelectedIndex)
+                    switch (AltitudeUnit)
                     {
                         case 0:
                             objPressurePlotter.SelectedUnit(_altimeterUnits[0]);
@@ -167,7 +165,7 @@ namespace BMP482
                 // The BMP580 path waits 1 s after reading the trim rows, then reads back register
                 // 0x7E.
                 System.Threading.Thread.CurrentThread.Join(1000);
-                objBMP380Sensor.ObjBAP380.ReadBytes((byte)0x7E, 1, BSTProtocol.EWriteMode.Direct);
+                objBMP380Sensor.ObjBAP380.ReadBytes(0x7E, 1, BSTProtocol.EWriteMode.Direct);
                 System.Threading.Thread.CurrentThread.Join(100);
                 this.Cursor = Cursors.Default;
             }
@@ -190,7 +188,7 @@ namespace BMP482
                     ReadNvmTrimRegisters();
                 }
                 System.Threading.Thread.CurrentThread.Join(100);
-                objBMP380Sensor.ObjBAP380.ReadBytes((byte)0x7E, 1, BSTProtocol.EWriteMode.Direct);
+                objBMP380Sensor.ObjBAP380.ReadBytes(0x7E, 1, BSTProtocol.EWriteMode.Direct);
                 System.Threading.Thread.CurrentThread.Join(100);
                 this.Cursor = Cursors.Default;
             }
@@ -246,17 +244,17 @@ namespace BMP482
                 // Reading the full 0..127 range is allowed to update indices again only while this
                 // flag is set. It is cleared again right after the read.
                 objBMP380Sensor.ObjBAP380.BAP580MMP.AllowIndexToUpdateAgain = true;
-                objBMP380Sensor.ObjBAP380.ReadBytes((byte)0, 127, BSTProtocol.EWriteMode.Direct);
+                objBMP380Sensor.ObjBAP380.ReadBytes(0, 127, BSTProtocol.EWriteMode.Direct);
                 System.Threading.Thread.CurrentThread.Join(1000);
                 // Register 0x37 is read again on its own once the bulk read has settled.
-                objBMP380Sensor.ObjBAP380.ReadBytes((byte)0x37, 1, BSTProtocol.EWriteMode.Direct);
+                objBMP380Sensor.ObjBAP380.ReadBytes(0x37, 1, BSTProtocol.EWriteMode.Direct);
                 System.Threading.Thread.CurrentThread.Join(100);
                 objBMP380Sensor.ObjBAP380.BAP580MMP.AllowIndexToUpdateAgain = false;
             }
             else
             {
                 objBMP380Sensor.ObjBAP380.BAP482MMP.AllowIndexToUpdateAgain = true;
-                objBMP380Sensor.ObjBAP380.ReadBytes((byte)0, 127, BSTProtocol.EWriteMode.Direct);
+                objBMP380Sensor.ObjBAP380.ReadBytes(0, 127, BSTProtocol.EWriteMode.Direct);
                 System.Threading.Thread.CurrentThread.Join(1000);
                 objBMP380Sensor.ObjBAP380.BAP482MMP.AllowIndexToUpdateAgain = false;
 
@@ -267,7 +265,7 @@ namespace BMP482
                 // Once a reset has been written through the binary view, this register is written
                 // again after the map has been re-read. The flag is cleared first, so this happens
                 // only once per reset.
-                objBMP380Sensor.ObjBAP380.Write((byte)0x14, (byte)0x3B);
+                objBMP380Sensor.ObjBAP380.Write(0x14, 0x3B);
                 System.Threading.Thread.CurrentThread.Join(100);
             }
             bTransmit = true;
@@ -288,9 +286,9 @@ namespace BMP482
                 // Row 23 holds one extra bit per trim row: 8 bits from its LSB and 6 from its MSB,
                 // 14 bits in all. These line up with rows 7 to 20, in order.
                 objBMP380Sensor.ObjBAP380.BAP482MMP.NvmRowAddress = 23;
-                objBMP380Sensor.ObjBAP380.Write((byte)0x7E, (byte)0x5D, BSTProtocol.EWriteRespone.Direct); //power up otp
-                objBMP380Sensor.ObjBAP380.Write((byte)0x7E, (byte)0xA5, BSTProtocol.EWriteRespone.Direct); // start the read otp
-                objBMP380Sensor.ObjBAP380.ReadBytes((byte)0x2C, 2, BSTProtocol.EWriteMode.Direct);  //Read the Data from the register.
+                objBMP380Sensor.ObjBAP380.Write(0x7E, 0x5D, BSTProtocol.EWriteRespone.Direct); //power up otp
+                objBMP380Sensor.ObjBAP380.Write(0x7E, 0xA5, BSTProtocol.EWriteRespone.Direct); // start the read otp
+                objBMP380Sensor.ObjBAP380.ReadBytes(0x2C, 2, BSTProtocol.EWriteMode.Direct);  //Read the Data from the register.
                 if (objBMP380Sensor.ObjBAP380.BAP482MMP.NvmRdy == true)
                 {
                     var byte1 = objBMP380Sensor.ObjBAP380.BAP482MMP.NvmDataLsb;
@@ -334,9 +332,9 @@ namespace BMP482
                     if (objBMP380Sensor.ObjBAP380.BAP482MMP.NvmErr == false)
                     {
                         objBMP380Sensor.ObjBAP380.BAP482MMP.NvmRowAddress = addr;
-                        objBMP380Sensor.ObjBAP380.Write((byte)0x7E, (byte)0x5D, BSTProtocol.EWriteRespone.Direct); //power up otp
-                        objBMP380Sensor.ObjBAP380.Write((byte)0x7E, (byte)0xA5, BSTProtocol.EWriteRespone.Direct); // start the read otp
-                        objBMP380Sensor.ObjBAP380.ReadBytes((byte)0x2C, 2, BSTProtocol.EWriteMode.Direct);  //Read the Data from the register.
+                        objBMP380Sensor.ObjBAP380.Write(0x7E, 0x5D, BSTProtocol.EWriteRespone.Direct); //power up otp
+                        objBMP380Sensor.ObjBAP380.Write(0x7E, 0xA5, BSTProtocol.EWriteRespone.Direct); // start the read otp
+                        objBMP380Sensor.ObjBAP380.ReadBytes(0x2C, 2, BSTProtocol.EWriteMode.Direct);  //Read the Data from the register.
                         if (objBMP380Sensor.ObjBAP380.BAP482MMP.NvmRdy == true)
                         {
                             objBMP380Sensor.ObjBAP380.BAP482MMP.TrimValues.Add(addr, new List<byte>() { objBMP380Sensor.ObjBAP380.BAP482MMP.NvmDataLsb, objBMP380Sensor.ObjBAP380.BAP482MMP.NvmDataMsb, Convert.ToByte(_trimvalue.Count > 0 && _trimvalue[addr - 7]) });
@@ -362,9 +360,9 @@ namespace BMP482
             if (objBMP380Sensor.ObjBAP380.BAP482MMP.NvmRdy == true)
             {
                 objBMP380Sensor.ObjBAP380.BAP482MMP.NvmRowAddress = 23;
-                objBMP380Sensor.ObjBAP380.Write((byte)0x7E, (byte)0x5D, BSTProtocol.EWriteRespone.Direct); //power up otp
-                objBMP380Sensor.ObjBAP380.Write((byte)0x7E, (byte)0xA5, BSTProtocol.EWriteRespone.Direct); // start the read otp
-                objBMP380Sensor.ObjBAP380.ReadBytes((byte)0x2C, 2, BSTProtocol.EWriteMode.Direct);  //Read the Data from the register.
+                objBMP380Sensor.ObjBAP380.Write(0x7E, 0x5D, BSTProtocol.EWriteRespone.Direct); //power up otp
+                objBMP380Sensor.ObjBAP380.Write(0x7E, 0xA5, BSTProtocol.EWriteRespone.Direct); // start the read otp
+                objBMP380Sensor.ObjBAP380.ReadBytes(0x2C, 2, BSTProtocol.EWriteMode.Direct);  //Read the Data from the register.
                 if (objBMP380Sensor.ObjBAP380.BAP482MMP.NvmRdy == true)
                 {
                     var byte1 = objBMP380Sensor.ObjBAP380.BAP482MMP.NvmDataLsb;
@@ -399,9 +397,9 @@ namespace BMP482
                     if (objBMP380Sensor.ObjBAP380.BAP482MMP.NvmErr == false)
                     {
                         objBMP380Sensor.ObjBAP380.BAP482MMP.NvmRowAddress = addr;
-                        objBMP380Sensor.ObjBAP380.Write((byte)0x7E, (byte)0x5D, BSTProtocol.EWriteRespone.Direct); //power up otp
-                        objBMP380Sensor.ObjBAP380.Write((byte)0x7E, (byte)0xA5, BSTProtocol.EWriteRespone.Direct); // start the read otp
-                        objBMP380Sensor.ObjBAP380.ReadBytes((byte)0x2C, 2, BSTProtocol.EWriteMode.Direct);  //Read the Data from the register.
+                        objBMP380Sensor.ObjBAP380.Write(0x7E, 0x5D, BSTProtocol.EWriteRespone.Direct); //power up otp
+                        objBMP380Sensor.ObjBAP380.Write(0x7E, 0xA5, BSTProtocol.EWriteRespone.Direct); // start the read otp
+                        objBMP380Sensor.ObjBAP380.ReadBytes(0x2C, 2, BSTProtocol.EWriteMode.Direct);  //Read the Data from the register.
                         if (objBMP380Sensor.ObjBAP380.BAP482MMP.NvmRdy == true)
                         {
                             objBMP380Sensor.ObjBAP380.BAP482MMP.TrimValues.Add(addr, new List<byte>() { objBMP380Sensor.ObjBAP380.BAP482MMP.NvmDataLsb, objBMP380Sensor.ObjBAP380.BAP482MMP.NvmDataMsb, Convert.ToByte(_trimvalue.Count > 0 && _trimvalue[addr - 7]) });
@@ -424,9 +422,9 @@ namespace BMP482
                         if (objBMP380Sensor.ObjBAP380.BAP482MMP.NvmErr == false)
                         {
                             objBMP380Sensor.ObjBAP380.BAP482MMP.NvmRowAddress = addr;
-                            objBMP380Sensor.ObjBAP380.Write((byte)0x7E, (byte)0x5D, BSTProtocol.EWriteRespone.Direct); //power up otp
-                            objBMP380Sensor.ObjBAP380.Write((byte)0x7E, (byte)0xA5, BSTProtocol.EWriteRespone.Direct); // start the read otp
-                            objBMP380Sensor.ObjBAP380.ReadBytes((byte)0x2C, 2, BSTProtocol.EWriteMode.Direct);  //Read the Data from the register.
+                            objBMP380Sensor.ObjBAP380.Write(0x7E, 0x5D, BSTProtocol.EWriteRespone.Direct); //power up otp
+                            objBMP380Sensor.ObjBAP380.Write(0x7E, 0xA5, BSTProtocol.EWriteRespone.Direct); // start the read otp
+                            objBMP380Sensor.ObjBAP380.ReadBytes(0x2C, 2, BSTProtocol.EWriteMode.Direct);  //Read the Data from the register.
                             if (objBMP380Sensor.ObjBAP380.BAP482MMP.NvmRdy == true)
                             {
                                 objBMP380Sensor.ObjBAP380.BAP482MMP.TrimValues.Add(addr, new List<byte>() { objBMP380Sensor.ObjBAP380.BAP482MMP.NvmDataLsb, objBMP380Sensor.ObjBAP380.BAP482MMP.NvmDataMsb, Convert.ToByte(0x00) });
@@ -470,9 +468,9 @@ namespace BMP482
                 if (objBMP380Sensor.ObjBAP380.BAP482MMP.NvmErr == false)
                 {
                     objBMP380Sensor.ObjBAP380.BAP482MMP.NvmRowAddress = addr;
-                    objBMP380Sensor.ObjBAP380.Write((byte)0x7E, (byte)0x5D, BSTProtocol.EWriteRespone.Direct); //power up otp
-                    objBMP380Sensor.ObjBAP380.Write((byte)0x7E, (byte)0xA5, BSTProtocol.EWriteRespone.Direct); // start the read otp
-                    objBMP380Sensor.ObjBAP380.ReadBytes((byte)0x2C, 2, BSTProtocol.EWriteMode.Direct);  //Read the Data from the register.
+                    objBMP380Sensor.ObjBAP380.Write(0x7E, 0x5D, BSTProtocol.EWriteRespone.Direct); //power up otp
+                    objBMP380Sensor.ObjBAP380.Write(0x7E, 0xA5, BSTProtocol.EWriteRespone.Direct); // start the read otp
+                    objBMP380Sensor.ObjBAP380.ReadBytes(0x2C, 2, BSTProtocol.EWriteMode.Direct);  //Read the Data from the register.
                     if (objBMP380Sensor.ObjBAP380.BAP482MMP.NvmRdy == true)
                     {
                         _uidData.Add(objBMP380Sensor.ObjBAP380.BAP482MMP.NvmDataLsb);
@@ -542,7 +540,7 @@ namespace BMP482
             // rows are read.
             if (_resetFromRegisterAccess == false)
             {
-                objBMP380Sensor.ObjBAP380.Write((byte)0x7E, (byte)0xB6, BSTProtocol.EWriteRespone.Direct);
+                objBMP380Sensor.ObjBAP380.Write(0x7E, 0xB6, BSTProtocol.EWriteRespone.Direct);
                 Thread.CurrentThread.Join(500);
                 ReadBinaryViewdata();
                 Thread.CurrentThread.Join(1000);
@@ -552,20 +550,20 @@ namespace BMP482
                 // The buffer is cleared for each row, so indices 0 and 1 always hold the current
                 // row's LSB and MSB.
                 _uidData.Clear();
-                objBMP380Sensor.ObjBAP380.ReadBytes((byte)0x28, 1, BSTProtocol.EWriteMode.Direct);
+                objBMP380Sensor.ObjBAP380.ReadBytes(0x28, 1, BSTProtocol.EWriteMode.Direct);
                 Thread.CurrentThread.Join(500);
                 // Register 0x28 is refreshed first so the ready and error flags describe the
                 // current state before a row address is written. Rows whose flags are not good are
                 // skipped.
                 if (objBMP380Sensor.ObjBAP380.BAP580SHADOWMMP.NvmRdy == true && objBMP380Sensor.ObjBAP380.BAP580SHADOWMMP.NvmErr == false)
                 {
-                    objBMP380Sensor.ObjBAP380.Write((byte)0x2B, addr, BSTProtocol.EWriteRespone.Direct);
-                    objBMP380Sensor.ObjBAP380.Write((byte)0x7E, (byte)0x5D, BSTProtocol.EWriteRespone.Direct); //power up otp
-                    objBMP380Sensor.ObjBAP380.Write((byte)0x7E, (byte)0xA5, BSTProtocol.EWriteRespone.Direct); // start the read otp
+                    objBMP380Sensor.ObjBAP380.Write(0x2B, addr, BSTProtocol.EWriteRespone.Direct);
+                    objBMP380Sensor.ObjBAP380.Write(0x7E, 0x5D, BSTProtocol.EWriteRespone.Direct); //power up otp
+                    objBMP380Sensor.ObjBAP380.Write(0x7E, 0xA5, BSTProtocol.EWriteRespone.Direct); // start the read otp
                     Thread.CurrentThread.Join(100);
                     if (objBMP380Sensor.ObjBAP380.BAP580SHADOWMMP.NvmRdy == true)
                     {
-                        objBMP380Sensor.ObjBAP380.ReadBytes((byte)0x2C, 2, BSTProtocol.EWriteMode.BlockingTask);  //Read the Data from the register.
+                        objBMP380Sensor.ObjBAP380.ReadBytes(0x2C, 2, BSTProtocol.EWriteMode.BlockingTask);  //Read the Data from the register.
                         Thread.CurrentThread.Join(500);
                         if (objBMP380Sensor.ObjBAP380.BAP580SHADOWMMP.NvmErr == false)
                         {
@@ -641,12 +639,12 @@ namespace BMP482
                 UILoad = false;
                 // Only the I2C path passes the direct response mode. Both paths then wait 2 s
                 // before reading the map back.
-                objBMP380Sensor.ObjBAP380.WriteBytes((byte)0, (byte)127, BSTProtocol.EWriteRespone.Direct);
+                objBMP380Sensor.ObjBAP380.WriteBytes(0, 127, BSTProtocol.EWriteRespone.Direct);
                 System.Threading.Thread.CurrentThread.Join(2000);
                 this.Cursor = Cursors.WaitCursor;
                 // Register 0x7E holding 0xB6 marks a soft-reset command written through the grid.
                 // The next map read then writes register 0x14 again.
-                if (_bmp580Enabled == true && objBMP380Sensor.ObjBAP380.BAP580SHADOWMMP[(byte)0x7E] == 0xB6)
+                if (_bmp580Enabled == true && objBMP380Sensor.ObjBAP380.BAP580SHADOWMMP[0x7E] == 0xB6)
                 {
                     BinaryViewReset = true;
                 }
@@ -660,10 +658,10 @@ namespace BMP482
             {
                 this.Cursor = Cursors.WaitCursor;
                 UILoad = false;
-                objBMP380Sensor.ObjBAP380.WriteBytes((byte)0, (byte)127);
+                objBMP380Sensor.ObjBAP380.WriteBytes(0, 127);
                 System.Threading.Thread.CurrentThread.Join(2000);
                 this.Cursor = Cursors.WaitCursor;
-                if (_bmp580Enabled == true && objBMP380Sensor.ObjBAP380.BAP580SHADOWMMP[(byte)0x7E] == 0xB6)
+                if (_bmp580Enabled == true && objBMP380Sensor.ObjBAP380.BAP580SHADOWMMP[0x7E] == 0xB6)
                 {
                     BinaryViewReset = true;
                 }
@@ -676,7 +674,7 @@ namespace BMP482
             {
                 // For the BMP580, register 0x38 is re-read after each write so its shadow value
                 // stays current.
-                objBMP380Sensor.ObjBAP380.ReadBytes((byte)0x38, 1, BSTProtocol.EWriteMode.Direct);
+                objBMP380Sensor.ObjBAP380.ReadBytes(0x38, 1, BSTProtocol.EWriteMode.Direct);
                 System.Threading.Thread.CurrentThread.Join(1000);
             }
             bTransmit = true;

@@ -171,7 +171,7 @@ namespace BMP482
                 if (UILoad)
                 {
                     objBMP380Sensor.ObjBAP380.BAP580MMP.AllowIndexToUpdateAgain = true;
-                    objBMP380Sensor.ObjBAP380.Read((byte)0x38);
+                    objBMP380Sensor.ObjBAP380.Read(0x38);
                     System.Threading.Thread.CurrentThread.Join(100);
                     objBMP380Sensor.ObjBAP380.BAP580MMP.AllowIndexToUpdateAgain = false;
                 }
@@ -242,7 +242,7 @@ namespace BMP482
             {
                 if (UILoad)
                 {
-                    objBMP380Sensor.ObjBAP380.Read((byte)0x38);
+                    objBMP380Sensor.ObjBAP380.Read(0x38);
                     System.Threading.Thread.CurrentThread.Join(100);
                 }
             }
@@ -281,7 +281,7 @@ namespace BMP482
 
                 if (UILoad)
                 {
-                    objBMP380Sensor.ObjBAP380.Read((byte)0x38);
+                    objBMP380Sensor.ObjBAP380.Read(0x38);
                     System.Threading.Thread.CurrentThread.Join(100);
                 }
             }
@@ -329,7 +329,7 @@ namespace BMP482
             if (_bmp580Enabled && UILoad)
             {
                 objBMP380Sensor.ObjBAP380.BAP580MMP.AllowIndexToUpdateAgain = true;
-                objBMP380Sensor.ObjBAP380.Read((byte)0x38);
+                objBMP380Sensor.ObjBAP380.Read(0x38);
                 System.Threading.Thread.CurrentThread.Join(100);
                 objBMP380Sensor.ObjBAP380.BAP580MMP.AllowIndexToUpdateAgain = false;
             }
@@ -390,9 +390,8 @@ namespace BMP482
                 if (osrs_p >= 0)
                 {
                     Dictionary<int, int> keyvalue = dic[osrs_p];
-                    Dictionary<int, int>.KeyCollection key = keyvalue.Keys;
                     int datarate = 0;
-                    foreach (int i in key)
+                    foreach (int i in keyvalue.Keys)
                     {
                         if (osrs_t >= 0)
                         {
@@ -863,7 +862,7 @@ namespace BMP482
 
                 if (UILoad)
                 {
-                    objBMP380Sensor.ObjBAP380.Read((byte)0x38);
+                    objBMP380Sensor.ObjBAP380.Read(0x38);
                     System.Threading.Thread.CurrentThread.Join(100);
                 }
             }
@@ -913,14 +912,14 @@ namespace BMP482
             {
                 ReadBinaryViewdata();
                 System.Threading.Thread.CurrentThread.Join(1000);
-                objBMP380Sensor.ObjBAP380.ReadBytes((byte)0x7E, (byte)1,
+                objBMP380Sensor.ObjBAP380.ReadBytes(0x7E, 1,
                     EWriteMode.Burst);
                 System.Threading.Thread.CurrentThread.Join(100);
             }
 
             if (_bmp580Enabled)
             {
-                objBMP380Sensor.ObjBAP380.Write((byte)0x14, (byte)0x3B);
+                objBMP380Sensor.ObjBAP380.Write(0x14, 0x3B);
                 System.Threading.Thread.CurrentThread.Join(100);
             }
 
@@ -951,13 +950,11 @@ namespace BMP482
         /// </summary>
         private void CmbAbsoluteTemperature_SelectedIndexChanged(object sender, EventArgs e)
         {
-            byte Unit = (byte)cmbAbsoluteTemperature.SelectedIndex;
-
             byte prevunit = TemperatureUnit;
             TemperatureUnit = (byte)cmbAbsoluteTemperature.SelectedIndex;
             UpdateTemperaturePlotter();
 
-            if (!(Unit == prevunit))
+            if (TemperatureUnit != prevunit)
             {
                 switch (TemperatureUnit)
                 {
@@ -992,7 +989,6 @@ namespace BMP482
         /// </summary>
         private void CmbSeaLevelPressure_SelectedIndexChanged(object sender, EventArgs e)
         {
-            byte _SLPUnit = (byte)cmbSeaLevelPressure.SelectedIndex;
             byte prevSLPunit = SeaLevelPressureUnit;
             SeaLevelPressureUnit = (byte)cmbSeaLevelPressure.SelectedIndex;
 
@@ -1006,7 +1002,7 @@ namespace BMP482
                 }
                 UpdatePressurePlotter();
                 UpdateAnalogDial();
-                if (!(_SLPUnit == prevSLPunit))
+                if (SeaLevelPressureUnit != prevSLPunit)
                 {
                     objPressurePlotter.UnitNames(_pressureBMUnits);
                     if (SeaLevelPressureUnit == 0)

@@ -588,11 +588,9 @@ namespace BMP482
         void ObjRegisterAccess_ReadButtonEvent()
         {
             this.Cursor = Cursors.WaitCursor;
-            List<byte> dummydata = new List<byte>();
             // ReadBytes returns a buffer whose payload begins at _dataStartIndex, not at 0; only
             // that one byte is taken.
-            dummydata.Add(objBMP380Sensor.ObjBAP380.ReadBytes((byte)this._objRegisterAccess.numAdressRegAccess.Value, 1)[_dataStartIndex]);
-            this._objRegisterAccess.numDataRegAccess.Value = dummydata[0];
+            this._objRegisterAccess.numDataRegAccess.Value = objBMP380Sensor.ObjBAP380.ReadBytes((byte)this._objRegisterAccess.numAdressRegAccess.Value, 1)[_dataStartIndex];
             BinaryViewUpdate();
             this.Cursor = Cursors.Default;
         }
@@ -657,8 +655,8 @@ namespace BMP482
                         // rows.
                         byte datalsb = Convert.ToByte(_objNvmRegisterView.DataTable.Rows[row][col + 2].ToString(), 16);
                         byte datamsb = Convert.ToByte(_objNvmRegisterView.DataTable.Rows[row + 1][col + 2].ToString(), 16);
-                        objBMP380Sensor.ObjBAP380.Write((byte)0x2C, datalsb);
-                        objBMP380Sensor.ObjBAP380.Write((byte)0x2D, datamsb);
+                        objBMP380Sensor.ObjBAP380.Write(0x2C, datalsb);
+                        objBMP380Sensor.ObjBAP380.Write(0x2D, datamsb);
                         row = row + 2;
                     }
                     else
@@ -668,8 +666,8 @@ namespace BMP482
                     // 0x5D then 0xA0 are written to the command register as a pair, once for every
                     // row index i from 0 to 31 that the grid holds data for; the write sequence
                     // depends on this order.
-                    objBMP380Sensor.ObjBAP380.Write((byte)0x7E, 0x5D);
-                    objBMP380Sensor.ObjBAP380.Write((byte)0x7E, 0xA0);
+                    objBMP380Sensor.ObjBAP380.Write(0x7E, 0x5D);
+                    objBMP380Sensor.ObjBAP380.Write(0x7E, 0xA0);
                 }
             }
         }
@@ -725,10 +723,10 @@ namespace BMP482
                     objBMP380Sensor.ObjBAP380.BAP482MMP.NvmRowAddress = i;
                     // Each row read first sets NvmRowAddress, then sends 0x5D followed by 0xA5 to
                     // the command register, and only after that reads the two trim bytes at 0x2C.
-                    objBMP380Sensor.ObjBAP380.Write((byte)0x7E, 0x5D);
-                    objBMP380Sensor.ObjBAP380.Write((byte)0x7E, 0xA5);
+                    objBMP380Sensor.ObjBAP380.Write(0x7E, 0x5D);
+                    objBMP380Sensor.ObjBAP380.Write(0x7E, 0xA5);
                     //read trim register
-                    objBMP380Sensor.ObjBAP380.ReadBytes((byte)0x2C, 2);
+                    objBMP380Sensor.ObjBAP380.ReadBytes(0x2C, 2);
                     //IF trim register data read ,then these values will be populated in the registerview grid
                     if (objBMP380Sensor.ObjBAP380.BAP482MMP.NvmRdy == true)
                     {
@@ -842,7 +840,7 @@ namespace BMP482
                             this.Cursor = Cursors.WaitCursor;
                             ResetSensorThroughRegisterAccess();
                             this.Cursor = Cursors.WaitCursor;
-                            objBMP380Sensor.ObjBAP380.ReadBytes((byte)0x38, 1);
+                            objBMP380Sensor.ObjBAP380.ReadBytes(0x38, 1);
                             // Blocks the UI thread for one second after the reset command so the
                             // chip can finish its reset before the next write; the sensor gets no
                             // further commands during this wait.
@@ -851,7 +849,7 @@ namespace BMP482
                             {
                                 // On BMP580 the register at 0x14 is written with 0x3b after the
                                 // reset, followed by a 100 ms wait.
-                                objBMP380Sensor.ObjBAP380.Write((byte)0x14, (byte)0x3b);
+                                objBMP380Sensor.ObjBAP380.Write(0x14, 0x3b);
                                 Thread.CurrentThread.Join(100);
                             }
                         }

@@ -136,8 +136,8 @@ namespace BMP482
         /// <summary>
         /// The pressure limits 92000..108000 Pa match the barometer dial range of 920..1080 hPa.
         /// </summary>
-        private float maximumPressureinPascal = (float)1.08e5;
-        private float minimumPressureinPascal = (float).92e5;
+        private float maximumPressureinPascal = 1.08e5f;
+        private float minimumPressureinPascal = .92e5f;
         private ListBox m_ctrlAddressList = new ListBox();
         private double dAltitudeInMeter = 0.0;
         private byte refAltitudeUnit = 0;
@@ -147,9 +147,9 @@ namespace BMP482
         /// Conversion factors from one pascal: 1 Pa is 0.01 hPa, 0.00014504 PSI or 0.0075006 mmHg.
         /// Multiply a value in pascal to get the unit.
         /// </summary>
-        private const double ONEPASCAL = (double)0.01;
-        private const double ONEPSI = (double)0.00014504;
-        private const double ONETORR = (double)0.0075006;
+        private const double ONEPASCAL = 0.01;
+        private const double ONEPSI = 0.00014504;
+        private const double ONETORR = 0.0075006;
         /// <summary>
         /// Feet per meter. For example, 100 m * 3.2808 = 328.08 ft.
         /// </summary>
@@ -371,8 +371,7 @@ namespace BMP482
         }
         public ESensorInterface GetSensorInterface()
         {
-            ESensorInterface value = objBMP380Sensor.SensorInterface;
-            return value;
+            return objBMP380Sensor.SensorInterface;
         }
 
         public bool SensorInfoVisibility { get; set; }
@@ -610,7 +609,7 @@ namespace BMP482
         /// </summary>
         private void SetMinMaxRegisterAccess()
         {
-            List<AsicConfiguredData> list = ((ReadConfiguredData)sensorConfiguration).GetAsicConfiguredDataList();
+            List<AsicConfiguredData> list = sensorConfiguration.GetAsicConfiguredDataList();
             ((NumericUpDown)_objRegisterAccess.numAdressRegAccess).Minimum = (decimal)list[0].RegAccessMinRange;
 
             // If the configured maximum is not greater than the minimum, the control keeps its
@@ -626,10 +625,10 @@ namespace BMP482
         /// </summary>
         private void InitXmlConfiguration()
         {
-            sensorConfiguration = (ReadPressureSensorConfig)BMP380.MarkerFactory.GetSensorConfiguration((byte)1, XMLFileName);
-            this.ExportRegVisibility = ((XMLConfigLib.ReadConfiguredData)sensorConfiguration).GetConfiguredPressureData().ExportRegVisibility;
-            this.SensorInfoVisibility = ((XMLConfigLib.ReadConfiguredData)sensorConfiguration).GetConfiguredPressureData().SensorInfoVisibility;
-            this.CRCVisibility = ((XMLConfigLib.ReadConfiguredData)sensorConfiguration).GetConfiguredPressureData().CRCVisbility;
+            sensorConfiguration = (ReadPressureSensorConfig)BMP380.MarkerFactory.GetSensorConfiguration(1, XMLFileName);
+            this.ExportRegVisibility = sensorConfiguration.GetConfiguredPressureData().ExportRegVisibility;
+            this.SensorInfoVisibility = sensorConfiguration.GetConfiguredPressureData().SensorInfoVisibility;
+            this.CRCVisibility = sensorConfiguration.GetConfiguredPressureData().CRCVisbility;
 
         }
         #region  Initialization and Declaration
@@ -672,7 +671,7 @@ namespace BMP482
             Thread.Sleep(1000);
             try
             {
-                ((ReadConfiguredData)sensorConfiguration).PopulateUIConfiguration(dockingManager1, panelsToolStripMenuItem);
+                sensorConfiguration.PopulateUIConfiguration(dockingManager1, panelsToolStripMenuItem);
             }
             catch (Exception ex)
             {
@@ -744,8 +743,8 @@ namespace BMP482
                         BSTBoard.CBoard.SensorName = "BMP482";
                         // BMP482 has no pressure range or mode switching setting. Those two rows
                         // are removed and the table and panel are shrunk to match seven rows.
-                        tlbSensorSettings.Controls.Remove((Control)this.lblModeSwitching);
-                        tlbSensorSettings.Controls.Remove((Control)this.cmbPressureRange);
+                        tlbSensorSettings.Controls.Remove(this.lblModeSwitching);
+                        tlbSensorSettings.Controls.Remove(this.cmbPressureRange);
                         tlbSensorSettings.RowCount = 7;
                         panSensorSettings.Size = new Size(325, 420);
                         tlbSensorSettings.Size = new Size(321, 311);
@@ -862,7 +861,7 @@ namespace BMP482
                 Thread.CurrentThread.Join(1000);
                 // A fixed interrupt configuration is written for BMP58x, followed by a short pause
                 // so the write completes before the UI is unlocked.
-                objBMP380Sensor.ObjBAP380.Write((byte)enmRegister.INT_CONFIG, (byte)0b00111011);
+                objBMP380Sensor.ObjBAP380.Write((byte)enmRegister.INT_CONFIG, 0b00111011);
                 Thread.CurrentThread.Join(100);
             }
             else

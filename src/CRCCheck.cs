@@ -72,19 +72,17 @@ namespace BMP482
             // Generator polynomial x^16 + x^12 + x^5 + 1. It is processed MSB first, with start
             // value 0xFFFF and no final XOR.
             ushort crcPolynomial = 0x1021;
-            int numBytes = 0;
             uint bitCount = 8;
             uint crcRegister = 0xFFFF;
-            uint ifNotZero_XOR_it_with_02 = 0x0000;
             byte maxRowAddress = 0;
           
             // Rows 0 to 30 give 31 rows (62 bytes); rows 0 to 27 give 28 rows (56 bytes).
             if (_objBMP482.BMP486Enabled)
             {
-                maxRowAddress = (byte)30; //CRC values are from row address 0 to 30
+                maxRowAddress = 30; //CRC values are from row address 0 to 30
             }
             else
-                maxRowAddress = (byte)27; //CRC values are from row address 0 to 27
+                maxRowAddress = 27; //CRC values are from row address 0 to 27
 
             // Each calculation starts from an empty list, so a second call reads the rows afresh.
             crcCheck.Clear();
@@ -109,9 +107,7 @@ namespace BMP482
             }
 
             // With an empty list the loop below is skipped and 65535 (0xFFFF) is shown.
-            numBytes = crcCheck.Count;
-
-            for (int j = 0; j < numBytes; j++)
+            for (int j = 0; j < crcCheck.Count; j++)
             {
                 // Each byte is XORed into the high half of the 16-bit register.
                 ushort sensorData = (ushort)((crcCheck[j]) << 8);
@@ -122,12 +118,10 @@ namespace BMP482
                     // The register is a uint, so the bit shifted out of bit 15 lands in bit 16 and
                     // can be tested.
                     crcRegister = crcRegister << 1;
-                    ifNotZero_XOR_it_with_02 = crcRegister;
-                    ifNotZero_XOR_it_with_02 &= 0xffff0000;
                     // A set bit 16 means the top bit was 1 before the shift. Trim back to 16 bits,
                     // then XOR the polynomial. E.g. 0x8000 shifts to 0x10000, is masked to 0x0000,
                     // then becomes 0x1021.
-                    if (ifNotZero_XOR_it_with_02 != 0)
+                    if ((crcRegister & 0xffff0000) != 0)
                     {
                         crcRegister &= 0x0000ffff;
                         crcRegister = crcRegister ^ crcPolynomial;

@@ -134,7 +134,6 @@ namespace BMP482
         {
             try
             {
-                byte[] readData;
                 // These four writes run in this order before 0x0B is read. The write path uses the
                 // same order, and both reset 0x7F to 0 afterwards.
                 _objBMP482.objBMP380Sensor.ObjBAP380.Write(0x7E, 0x37, BSTProtocol.EWriteRespone.ReadResponse);
@@ -142,7 +141,7 @@ namespace BMP482
                 _objBMP482.objBMP380Sensor.ObjBAP380.Write(0x7E, 0xC0, BSTProtocol.EWriteRespone.ReadResponse);
                 _objBMP482.objBMP380Sensor.ObjBAP380.Write(0x7F, 0x90, BSTProtocol.EWriteRespone.ReadResponse);
 
-                readData = _objBMP482.objBMP380Sensor.ObjBAP380.ReadBytes(0x0B, 1, BSTProtocol.EWriteMode.DefaultRead);
+                byte[] readData = _objBMP482.objBMP380Sensor.ObjBAP380.ReadBytes(0x0B, 1, BSTProtocol.EWriteMode.DefaultRead);
                 // E.g. a byte of 0x1D gives pressure code 5 and temperature code 3.
                 var pressureGain = readData[7] & 0x7; //Bits 0 to 2 hold the pressure gain trim
                 var temperatureGain = (readData[7] & 0x38) >> 3; //Bits 3 to 5 hold the temperature gain trim
