@@ -424,7 +424,7 @@ namespace BMP482
             cmbSeaLevelPressure.SelectedIndex = _objCalibration.userControlCalibration.cmbReferenceSeaLevelPressure.SelectedIndex;
 
             referencePressureinhPa = refPressure;
-            if ((Mode == 1)&&objDial!=null)
+            if ((Mode == (byte)enmMode.Barometer)&&objDial!=null)
             {
                 objDial.analogDisplay.CurrentValue = (float)refPressure;
             }
@@ -564,7 +564,7 @@ namespace BMP482
             Thread.CurrentThread.Join(100);
             if (_bmp580Enabled == true)
             {
-                objBMP380Sensor.ObjBAP380.Write(0x14, 0x3B);
+                objBMP380Sensor.ObjBAP380.Write((byte)BSTSensors.enmRegister.INT_CONFIG, 0x3B);
                 Thread.CurrentThread.Join(100);
             }
         }
@@ -758,17 +758,17 @@ namespace BMP482
 
             if (_bmp580Enabled)
             {
-                objBMP380Sensor.StreamManager.AssignStreamingData(Readbytes, false, 7, false, false, true);
+                objBMP380Sensor.StreamManager.AssignStreamingData(Readbytes, false, _dataStartIndex, false, false, true);
             }
 
             else if (BMP486Enabled)
             {
-                objBMP380Sensor.StreamManager.AssignStreamingDataBMP486(Readbytes, 7, (byte)cmbPressureRange.SelectedIndex);
+                objBMP380Sensor.StreamManager.AssignStreamingDataBMP486(Readbytes, _dataStartIndex, (byte)cmbPressureRange.SelectedIndex);
             }
 
             else
             {
-                objBMP380Sensor.StreamManager.AssignStreamingData(Readbytes, false, 7, true, false, false);
+                objBMP380Sensor.StreamManager.AssignStreamingData(Readbytes, false, _dataStartIndex, true, false, false);
             }
             UpdateCurrentValues();
             UpdateGeneralSettings();

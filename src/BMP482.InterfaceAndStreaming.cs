@@ -103,7 +103,7 @@ namespace BMP482
                 if (_bmp580Enabled)
                 {
                     // This extra register write happens only for the BMP580 variant.
-                    objBMP380Sensor.ObjBAP380.Write(0x14, 0x3B);
+                    objBMP380Sensor.ObjBAP380.Write((byte)enmRegister.INT_CONFIG, 0x3B);
                     Thread.CurrentThread.Join(100);
                 }
                 if (_bmp580Enabled)

@@ -29,13 +29,13 @@ namespace BMP482
             {
                 if (BMP486Enabled == true)
                 {
-                    if (Mode == 0)
+                    if (Mode == (byte)enmMode.Altimeter)
                     {
                         // The pressure plotter always gets two channels: the value for the current
                         // mode and the Interrupt1 state.
                         objPressurePlotter.AddDataToChannels(new double[] { Convert.ToDouble(currentAltitude), objBMP380Sensor.ObjBAP380.PressureStreaming.Interrupt1 });
                     }
-                    else if (Mode == 1)
+                    else if (Mode == (byte)enmMode.Barometer)
                     {
                         objPressurePlotter.AddDataToChannels(new double[] { Convert.ToDouble(currentSeaLevelPressure), objBMP380Sensor.ObjBAP380.PressureStreaming.Interrupt1 });
                     }
@@ -50,11 +50,11 @@ namespace BMP482
                 {
                     if (objBMP380Sensor.ObjBAP380.BAP482MMP.CompPEn == true)
                     {
-                        if (Mode == 0)
+                        if (Mode == (byte)enmMode.Altimeter)
                         {
                             objPressurePlotter.AddDataToChannels(new double[] { Convert.ToDouble(currentAltitude), objBMP380Sensor.ObjBAP380.PressureStreaming.Interrupt1 });
                         }
-                        else if (Mode == 1)
+                        else if (Mode == (byte)enmMode.Barometer)
                         {
                             objPressurePlotter.AddDataToChannels(new double[] { Convert.ToDouble(currentSeaLevelPressure), objBMP380Sensor.ObjBAP380.PressureStreaming.Interrupt1 });
                         }
@@ -71,11 +71,11 @@ namespace BMP482
             {
                 if (objBMP380Sensor.ObjBAP380.BAP580MMP.Pressure_en == true)
                 {
-                    if (Mode == 0)
+                    if (Mode == (byte)enmMode.Altimeter)
                     {
                         objPressurePlotter.AddDataToChannels(new double[] { Convert.ToDouble(currentAltitude), objBMP380Sensor.ObjBAP380.PressureStreaming.Interrupt1 });
                     }
-                    else if (Mode == 1)
+                    else if (Mode == (byte)enmMode.Barometer)
                     {
                         objPressurePlotter.AddDataToChannels(new double[] { Convert.ToDouble(currentSeaLevelPressure), objBMP380Sensor.ObjBAP380.PressureStreaming.Interrupt1 });
                     }
@@ -94,9 +94,9 @@ namespace BMP482
         {
             float dialValue = 0;
           
-            if (Mode == 0)
+            if (Mode == (byte)enmMode.Altimeter)
             {
-                if (AltitudeUnit == 0)
+                if (AltitudeUnit == (byte)enmAltitudeUnit.meter)
                 {
                     // Altitude is scaled down to fit the dial range. For unit index 0 the value is
                     // divided by 100, so 250 becomes 2.5; for other units it is divided by 1000.
@@ -107,7 +107,7 @@ namespace BMP482
                     dialValue = (float)Convert.ToDouble(currentAltitude) / 1000;
                 }
             }
-            else if (Mode == 1)
+            else if (Mode == (byte)enmMode.Barometer)
             {
                 dialValue = (float)Convert.ToDouble(currentSeaLevelPressure);
             }
@@ -147,7 +147,7 @@ namespace BMP482
             {
                 // In manometer mode the altitude and sea-level fields show placeholders instead of
                 // values.
-                if (Mode == 2)
+                if (Mode == (byte)enmMode.Manometer)
                 {
                     txtAbsoluteAltitude.Text = "---";
                     txtSeaLevelPressure.Text = "---";
@@ -280,17 +280,17 @@ namespace BMP482
             // them checked.
             if (_altimeterMode.Checked == true)
             {
-                Mode = 0;
+                Mode = (byte)enmMode.Altimeter;
                 AltimeterFunctionality();
             }
             if (_barometerMode.Checked == true)
             {
-                Mode = 1;
+                Mode = (byte)enmMode.Barometer;
                 BarometerFunctionality();
             }
             if (_manometerMode.Checked == true)
             {
-                Mode = 2;
+                Mode = (byte)enmMode.Manometer;
                 ManometerFunctionality();
             }
             // The scale is rebuilt after Mode changes so it centres on the value in the new mode.
@@ -329,13 +329,13 @@ namespace BMP482
                 float Value = 0;
                 switch (Mode)
                 {
-                    case 0:
+                    case (byte)enmMode.Altimeter:
                         Value = Convert.ToSingle(objPressureTempData.AltitudeUnitValue(altitudeinMeter, AltitudeUnit));
                         break;
-                    case 1:
+                    case (byte)enmMode.Barometer:
                         Value = Convert.ToSingle(objPressureTempData.SeaLevelPressureUnitValue(Convert.ToSingle(referencePressureinhPa), SeaLevelPressureUnit));
                         break;
-                    case 2:
+                    case (byte)enmMode.Manometer:
                         Value = Convert.ToSingle(objPressureTempData.GetAbsolutePressureForSelcetedUnit(objPressureTempData.PressureinPascal, AbsolutePressureUnit));
                         break;
                 }
@@ -460,7 +460,7 @@ namespace BMP482
            // chosen unit. In barometer mode it is computed from the measured pressure. It uses
            // the altitude of this pressure against the reference (altitudeinMeter is updated
            // only on the next line).
-           if(Mode != 1)
+           if(Mode != (byte)enmMode.Barometer)
             {
                 currentSeaLevelPressure = objPressureTempData.SeaLevelPressureUnitValue(Convert.ToSingle(referencePressureinhPa), SeaLevelPressureUnit);
             }
@@ -507,7 +507,7 @@ namespace BMP482
             }
             else
             {
-                if (Mode == 1)
+                if (Mode == (byte)enmMode.Barometer)
                 {
                     if (_pressureBMUnits[0] == unit)
                     {

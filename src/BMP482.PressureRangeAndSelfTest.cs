@@ -83,7 +83,7 @@ namespace BMP482
             // FirstRead stays set only while this single sample is decoded and shown.
             objBMP380Sensor.ObjBAP380.PressureStreaming.FirstRead = true;
 
-            objBMP380Sensor.StreamManager.AssignStreamingData(data: data, streamingEnabled: false, sensoridUsed: 7, fIFO_HEADER_EN: false, bTriggered: false, _bmp580Enabled);
+            objBMP380Sensor.StreamManager.AssignStreamingData(data: data, streamingEnabled: false, sensoridUsed: _dataStartIndex, fIFO_HEADER_EN: false, bTriggered: false, _bmp580Enabled);
 
             UpdateCurrentValues();
             UpdateGeneralSettings();

@@ -38,7 +38,7 @@ namespace BMP482
             AbsolutePressureUnit = (byte)cmbAbsolutePressure.SelectedIndex;
             // The plot and dial are refreshed only in mode 2. The current values, the general
             // settings and the header export are updated in every mode.
-            if (Mode == 2)
+            if (Mode == (byte)enmMode.Manometer)
             {
                 if (blStartButtonClicked)
                 {
@@ -54,11 +54,11 @@ namespace BMP482
                 if (AbsolutePressureUnit != prevAbsolutePressureUnit)
                 {
                     objPressurePlotter.UnitNames(_pressureBMUnits);
-                    if (AbsolutePressureUnit == 0)
+                    if (AbsolutePressureUnit == (byte)EManometerUnit.hPa)
                     {
                         objPressurePlotter.SelectedUnit(_pressureBMUnits[0]);
                     }
-                    else if (AbsolutePressureUnit == 1)
+                    else if (AbsolutePressureUnit == (byte)EManometerUnit.mmHg)
                     {
                         objPressurePlotter.SelectedUnit(_pressureBMUnits[1]);
                     }
@@ -79,7 +79,7 @@ namespace BMP482
             AltitudeUnit = (byte)cmbAbsoluteAltitude.SelectedIndex;
             // Altitude affects the plot and dial only in mode 0. Only indices 0 and 1 choose a
             // plotter unit.
-            if (Mode == 0)
+            if (Mode == (byte)enmMode.Altimeter)
             {
                 if (blStartButtonClicked)
                 {
@@ -246,8 +246,8 @@ namespace BMP482
                 objBMP380Sensor.ObjBAP380.BAP580MMP.AllowIndexToUpdateAgain = true;
                 objBMP380Sensor.ObjBAP380.ReadBytes(0, 127, BSTProtocol.EWriteMode.Direct);
                 System.Threading.Thread.CurrentThread.Join(1000);
-                // Register 0x37 is read again on its own once the bulk read has settled.
-                objBMP380Sensor.ObjBAP380.ReadBytes(0x37, 1, BSTProtocol.EWriteMode.Direct);
+                // ODR_CONFIG is read again on its own once the bulk read has settled.
+                objBMP380Sensor.ObjBAP380.ReadBytes((byte)BSTSensors.enmRegister.ODR_CONFIG, 1, BSTProtocol.EWriteMode.Direct);
                 System.Threading.Thread.CurrentThread.Join(100);
                 objBMP380Sensor.ObjBAP380.BAP580MMP.AllowIndexToUpdateAgain = false;
             }
@@ -265,7 +265,7 @@ namespace BMP482
                 // Once a reset has been written through the binary view, this register is written
                 // again after the map has been re-read. The flag is cleared first, so this happens
                 // only once per reset.
-                objBMP380Sensor.ObjBAP380.Write(0x14, 0x3B);
+                objBMP380Sensor.ObjBAP380.Write((byte)BSTSensors.enmRegister.INT_CONFIG, 0x3B);
                 System.Threading.Thread.CurrentThread.Join(100);
             }
             bTransmit = true;

@@ -486,7 +486,7 @@ namespace BMP482
         /// </summary>
         private void InitialComboBoxSettings()
         {
-            Mode = 0;
+            Mode = (byte)enmMode.Altimeter;
             objPressurePlotter.Plottermode.Items[Mode].Checked = true;
             if (!_bmp580Enabled)
             {
@@ -594,7 +594,7 @@ namespace BMP482
                 exportData.Add((objPressureTempData.UnCompensatedPressure).ToString());
                 exportData.Add((objPressureTempData.UnCompensatedTemperature).ToString());
             }
-            if (Mode != 2)
+            if (Mode != (byte)enmMode.Manometer)
             {
                 if (_bmp580Enabled)
                 {
@@ -760,7 +760,7 @@ namespace BMP482
         private string FrameHeader()
         {
             string strheader = string.Empty;
-            if (Mode != 2)
+            if (Mode != (byte)enmMode.Manometer)
             {
                 strheader = strheader + string.Format("altitude_{0}" + CharacterDelimiter, (Enum.GetName(typeof(Altitudeunit), AltitudeUnit)));
                 strheader = strheader + string.Format("pressure_{0}" + CharacterDelimiter, (Enum.GetName(typeof(Pressureunit), AbsolutePressureUnit)));
@@ -919,7 +919,7 @@ namespace BMP482
 
             if (_bmp580Enabled)
             {
-                objBMP380Sensor.ObjBAP380.Write(0x14, 0x3B);
+                objBMP380Sensor.ObjBAP380.Write((byte)enmRegister.INT_CONFIG, 0x3B);
                 System.Threading.Thread.CurrentThread.Join(100);
             }
 
@@ -992,7 +992,7 @@ namespace BMP482
             byte prevSLPunit = SeaLevelPressureUnit;
             SeaLevelPressureUnit = (byte)cmbSeaLevelPressure.SelectedIndex;
 
-            if (Mode == 1)
+            if (Mode == (byte)enmMode.Barometer)
             {
                 if (blStartButtonClicked)
                 {
@@ -1005,11 +1005,11 @@ namespace BMP482
                 if (SeaLevelPressureUnit != prevSLPunit)
                 {
                     objPressurePlotter.UnitNames(_pressureBMUnits);
-                    if (SeaLevelPressureUnit == 0)
+                    if (SeaLevelPressureUnit == (byte)enmBarometerUnit.hPa)
                     {
                         objPressurePlotter.SelectedUnit(_pressureBMUnits[0]);
                     }
-                    else if (SeaLevelPressureUnit == 1)
+                    else if (SeaLevelPressureUnit == (byte)enmBarometerUnit.mmHg)
                     {
                         objPressurePlotter.SelectedUnit(_pressureBMUnits[1]);
                     }

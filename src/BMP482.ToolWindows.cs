@@ -849,7 +849,7 @@ namespace BMP482
                             {
                                 // On BMP580 the register at 0x14 is written with 0x3b after the
                                 // reset, followed by a 100 ms wait.
-                                objBMP380Sensor.ObjBAP380.Write(0x14, 0x3b);
+                                objBMP380Sensor.ObjBAP380.Write((byte)enmRegister.INT_CONFIG, 0x3b);
                                 Thread.CurrentThread.Join(100);
                             }
                         }

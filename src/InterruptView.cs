@@ -87,7 +87,7 @@ namespace BMP482
         /// </summary>
         private void btnReadInterruptView_Click(object sender, EventArgs e)
         {
-            _objBMP482.objBMP380Sensor.ObjBAP380.ReadBytes(0x14, 2, EWriteMode.Synchronous);
+            _objBMP482.objBMP380Sensor.ObjBAP380.ReadBytes((byte)enmRegister.INT_CONFIG, 2, EWriteMode.Synchronous);
             // Joining the current thread always waits the full 500 ms, blocking the UI.
             System.Threading.Thread.CurrentThread.Join(500);
         }
@@ -98,8 +98,8 @@ namespace BMP482
         private void btnWriteInterruptView_Click(object sender, EventArgs e)
         {
             // Register 0x14 is written before 0x15, one synchronous write each.
-            byte byValue = _objBMP482.objBMP380Sensor.ObjBAP380.BAP580SHADOWMMP[0x14];
-            _objBMP482.objBMP380Sensor.ObjBAP380.Write(0x14, byValue, EWriteRespone.Synchronous);
+            byte byValue = _objBMP482.objBMP380Sensor.ObjBAP380.BAP580SHADOWMMP[(byte)enmRegister.INT_CONFIG];
+            _objBMP482.objBMP380Sensor.ObjBAP380.Write((byte)enmRegister.INT_CONFIG, byValue, EWriteRespone.Synchronous);
             byValue = _objBMP482.objBMP380Sensor.ObjBAP380.BAP580SHADOWMMP[0x15];
             _objBMP482.objBMP380Sensor.ObjBAP380.Write(0x15, byValue, EWriteRespone.Synchronous);
         }

@@ -135,7 +135,7 @@ namespace BMP482
             _objBMP482.objBMP380Sensor.ObjBAP380.BAP580MMP.Pressure_en = true;
             _objBMP482.objBMP380Sensor.ObjBAP380.BAP580MMP.Odr = 20;
             _objBMP482.objBMP380Sensor.ObjBAP380.BAP580MMP.Powermode = 1;
-            byte[] bufferRead = _objBMP482.objBMP380Sensor.ObjBAP380.ReadBytes(29, 6, BSTProtocol.EWriteMode.WriteThenRead);
+            byte[] bufferRead = _objBMP482.objBMP380Sensor.ObjBAP380.ReadBytes((byte)BMP580.BAP_REG_COMMAND_REGISTERS.BAP_BMP5_TEMP_DATA_XLSB, 6, BSTProtocol.EWriteMode.WriteThenRead);
 
             for (int i = 0; i < 100; i++)
             {
