@@ -5,14 +5,12 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Threading;
 using System.Security.AccessControl;
-using BMP482;
 using System.Runtime;
 using System.Runtime.CompilerServices;
 using BMP482.Properties;
 using BSTUserControlLib;
 using Microsoft.VisualBasic;
 using Syncfusion.Windows.Forms.Tools;
-using BMP482;
 
 
 
@@ -111,9 +109,6 @@ namespace BMP482
 
         }
 
-        #endregion
-
-        #region "Constructor"
         #endregion
 
         #region "User Methods"
