@@ -384,7 +384,7 @@ namespace BMP482
         {
             double refPressure;
             float pressure;
-            double dataOne, dataTwo;
+            double altitudeMeters, altitudeInUnit;
             string errorMessage;
             // Turns the streamed reading from Pa into hPa so it is in the same unit as refPressure
             // after conversion.
@@ -408,16 +408,16 @@ namespace BMP482
             // Barometric formula: altitude in metres = 44330 * (1 - (p / p0)^0.190294), with both
             // pressures in hPa. Example: p = 1000 hPa and p0 = 1013.25 hPa gives about 110.9 m.
             // The result is narrowed to float before it is stored in a double.
-            dataTwo = Convert.ToSingle(44330.0 * (1.0 - Math.Pow(Convert.ToDouble(pressure) / refPressure, 0.190294)));
-            // dataOne keeps the metre value for the stored calibration. dataTwo is converted only
+            altitudeInUnit = Convert.ToSingle(44330.0 * (1.0 - Math.Pow(Convert.ToDouble(pressure) / refPressure, 0.190294)));
+            // altitudeMeters keeps the metre value for the stored calibration. altitudeInUnit is converted only
             // for display in the chosen altitude unit.
-            dataOne = dataTwo;
-            dataTwo = AltitudeValueForSelectedUnit(dataTwo);
+            altitudeMeters = altitudeInUnit;
+            altitudeInUnit = AltitudeValueForSelectedUnit(altitudeInUnit);
 
-            dAltitudeInMeter = Math.Round(dataOne, 2);
+            dAltitudeInMeter = Math.Round(altitudeMeters, 2);
             altitudeinMeterCalibration = dAltitudeInMeter;
 
-            _objCalibration.userControlCalibration.txtReferenceAltitude.DoubleValue = Math.Round(dataTwo, 2);
+            _objCalibration.userControlCalibration.txtReferenceAltitude.DoubleValue = Math.Round(altitudeInUnit, 2);
 
             // Keeps the main screen's pressure-unit combo in step with the unit used for
             // calibration.
